@@ -6,7 +6,7 @@ using UnityEngine;
 /// Turns an integer into a letter string and reads it back. Each digit of n*13+143 becomes one
 /// letter, and random letter groups are added around it.
 /// </summary>
-public class EncryptionHandler32 : MonoBehaviour
+public class EncryptionHandler64 : MonoBehaviour
 {
     public static string[] alphabets = new string[26];
     /// <summary>
