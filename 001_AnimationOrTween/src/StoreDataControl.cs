@@ -7,6 +7,20 @@ using UnityEngine;
 /// </summary>
 public class StoreDataControl : MonoBehaviour
 {
+	public static class StarID
+	{
+		public const int Distance_Task_1_star = 1;
+		public const int Distance_Task_2_star = 2;
+		public const int Distance_Task_3_star = 3;
+	}
+
+	public static class LightId
+	{
+		public const int Boost_Distance_Task_1_times = 1;
+		public const int Boost_Distance_Task_2_times = 2;
+		public const int Boost_Distance_Task_3_times = 3;
+	}
+
 	#region VARIABLES
 
 	/// <summary>

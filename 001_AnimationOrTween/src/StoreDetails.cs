@@ -6,6 +6,9 @@ using UnityEngine;
 /// </summary>
 public class StoreDetails : MonoBehaviour {
 
+	public enum CharacterNames { oldMan = 1, youngMan = 2, youngGirl = 3 }
+	public enum CoinNames { coins50 = 1, coins100 = 2, coins300 = 3, coins500 = 4, coins1000 = 5 }
+
 	#region VARIABLES
 	/// <summary>
 	/// The m camera.
