@@ -36,8 +36,7 @@ public class CheckLevelScript : MonoBehaviour
             }
             else if (LevelSelect_Script.levelNum == 5)
             {
-                // Level 5 sits at y 0 rather than -15.7.
-                transform.localPosition = new Vector3(494.3f, 0);
+                transform.localPosition = new Vector3(494.3f, -15.7f, 0f);
             }
             else if (LevelSelect_Script.levelNum == 6)
             {

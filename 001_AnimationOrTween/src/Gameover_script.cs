@@ -84,8 +84,8 @@ public class Gameover_script : MonoBehaviour
                 if (myChallangePlayer.mychallangeCheck == 1)
                 {
 
-                    int FriendTime;
-                    Int32.TryParse(myChallangePlayer.friendtime, out FriendTime);
+                    float FriendTime;
+                    float.TryParse(myChallangePlayer.friendtime, out FriendTime);
 
                     if (Player_Motion.timeChallenge > FriendTime)
                     {

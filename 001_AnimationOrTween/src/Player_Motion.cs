@@ -213,7 +213,7 @@ public class Player_Motion : MonoBehaviour
                         Destroy(GameObject.Find("Particle"));
                         DisableCol();
                         // The revive is offered only while count is 0. Once it has been used
-                        // (count 1) this branch no longer calls QuickRepair.
+                        // (count 1) the run ends through Fire, as a last hit does.
                         if (count == 0)
                         {
                             QuickRepair();
@@ -254,6 +254,10 @@ public class Player_Motion : MonoBehaviour
                                 QuickRepairScript.QuickReviveUsed = false;
                                 Time.timeScale = 0;
                             }
+                        }
+                        else if (count == 1)
+                        {
+                            Fire();
                         }
                     }
                 }

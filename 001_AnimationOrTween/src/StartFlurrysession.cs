@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public class startFlurrysession : MonoBehaviour {
+public class StartFlurrysession : MonoBehaviour {
 
     public string flurryIOS = "YOUR_FLURRY_IOS_API_KEY";
     public string flurryANDROID = "YOUR_FLURRY_ANDROID_API_KEY";

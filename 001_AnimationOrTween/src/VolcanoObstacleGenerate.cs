@@ -163,7 +163,7 @@ public class VolcanoObstacleGenerate : MonoBehaviour
     }//End of Update     
 
     /// <summary>
-    /// Random.Range(1, 4) with ints returns 1 to 3, so Lava2Ins runs two times in three.
+    /// Random.Range(1, 4) with ints returns 1 to 3, one lava kind each.
     /// </summary>
     void LavaManager()
     {
@@ -178,7 +178,7 @@ public class VolcanoObstacleGenerate : MonoBehaviour
         }
         else
         {
-            Lava2Ins();
+            LavaIns();
         }
         // Player_Motion.speedInc is one static flag shared by every spawn manager; the first one
         // to see it clears it, so only that manager speeds up for that event.

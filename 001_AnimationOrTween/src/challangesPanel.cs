@@ -223,6 +223,7 @@ public class challangesPanel : MonoBehaviour
 		// total.
 		PlayerPrefs.SetInt("invite", PlayerPrefs.GetInt("invite") + l1.Count);
 		Debug.Log("test invite numbers" + PlayerPrefs.GetInt("invite"));
+		powerCount = 0;
 		if (PlayerPrefs.GetInt("invite") >= 20)
 		{
 			// Every full 20 invites gives one power-up, and the rest carries over. For example, 45
@@ -289,7 +290,7 @@ public class challangesPanel : MonoBehaviour
 			PlayerPrefs.SetInt("previousPower", PlayerPrefs.GetInt("previousPower") + powerCount);
 			Debug.Log("Power previous" + PlayerPrefs.GetInt("previousPower"));
 		}
-		if (PlayerPrefs.GetInt("previousPower") + powerCount > 5)
+		else if (PlayerPrefs.GetInt("previousPower") + powerCount > 5)
 		{
 			PlayerPrefs.SetInt("previousPower", 5);
 			Debug.Log("Power previous" + PlayerPrefs.GetInt("previousPower"));

@@ -182,11 +182,11 @@ public class challangesCompleted
 				score.text = (string)completedChallanges [i].hostTime;
 				Yourname.text = (string)completedChallanges [i].yourName;
 				Yourscore.text = (string)completedChallanges [i].yourTime;
-				int scoreint;
+				float scoreint;
 				// A time that fails to parse counts as 0.
-				int.TryParse(completedChallanges [i].hostTime,out scoreint);
-				int yourscoreint;
-				int.TryParse(completedChallanges [i].yourTime,out yourscoreint);
+				float.TryParse(completedChallanges [i].hostTime,out scoreint);
+				float yourscoreint;
+				float.TryParse(completedChallanges [i].yourTime,out yourscoreint);
 				// Color takes channels from 0 to 1, so byte values are divided by 255; for example
 				// 221/255 is about 0.87.
 				Color winnergreen = new Color(78.0F/255.0F, 221.0F/255.0F, 33.0F/255.0F, 255.0F/255.0F);
