@@ -7,7 +7,6 @@ using UnityEngine;
 
 namespace Facebook { internal class Marker { } }
 
-public delegate void InitDelegate();
 public delegate void FacebookDelegate(FBResult result);
 
 public class FBResult
@@ -23,12 +22,6 @@ public static class FB
 	public static bool IsLoggedIn { get; private set; }
 	public static string UserId { get; private set; }
 	public static string AccessToken { get; private set; }
-
-	public static void Init(InitDelegate onInitComplete)
-	{
-		Debug.Log("FB.Init");
-		if (onInitComplete != null) onInitComplete();
-	}
 
 	public static void Login(string scope = "", FacebookDelegate callback = null)
 	{
