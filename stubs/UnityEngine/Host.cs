@@ -2,6 +2,7 @@
 // reset, step frames, set input, press OnGUI buttons, register Resources assets, read the log.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 
 namespace UnityEngine
 {
@@ -42,6 +43,7 @@ namespace UnityEngine
 		public static void PressKey(KeyCode key) => PressKey(key.ToString());
 		public static void PressKey(string name) => Input.pressed.Add(name.ToLowerInvariant());
 		public static void PressGuiButton(string label) => GUI.presses.Add(label);
+		public static List<GameObject> Objects() => Scene.objects.Where(g => g.activeInHierarchy).ToList();	// the live scene, for a host that shows it
 		public static void SendApplicationPause(bool paused) => Scene.Broadcast("OnApplicationPause", paused);
 
 		// Resources.Load(path) returns the asset. A GameObject becomes a prefab: out of the scene, its scripts do not run.
