@@ -63,6 +63,7 @@ public class StoreTests : TestScene
 	// The balance shown, in memory and stored agree.
 	void AssertCoins(long coins)
 	{
+		Assert.DoesNotMatch("[0-9]", PlayerPrefs.GetString("Coins"));	// stored encoded
 		Assert.Equal(coins, Coins);
 		Assert.Equal(coins, StoreDataControl.Coins);
 		Assert.Equal(coins.ToString(), Text("Center/RemainingCoins"));
@@ -121,7 +122,7 @@ public class StoreTests : TestScene
 		Button(d, "BuyButton");
 		Make(d, "BuyAllButton/Label", typeof(UILabel));
 		Make(d, "UpperText", typeof(UITexture));
-		for (int i = 1; i <= 3; i++) { Make(d, i + "/Sprite", typeof(UISprite)); PriceSlot(d, "Price" + i); }
+		for (int i = 1; i <= 3; i++) { Button(d, i.ToString()); PriceSlot(d, "Price" + i); }
 		var sub = d.GetComponent<StorePilotSubMenu>();
 		(sub.SubMenuObjectOneButton, sub.SubMenuObjectTwoButton, sub.SubMenuObjectThreeButton) = (Make(d, "1"), Make(d, "2"), Make(d, "3"));
 		var m = Prefab("Pilot", typeof(StorePilotMenu));
@@ -261,5 +262,287 @@ public class StoreTests : TestScene
 		AssertCoins(50);
 		Close();
 		Assert.Equal(2, PlayerPrefs.GetInt("CurrentPlayer"));
+	}
+
+	// ---- J5 ----
+	static void LevelTab()
+	{
+		var d = Prefab("LevelDisplay");
+		Make(d, "LevelOneDisplay/OneLevel", typeof(UITexture));
+		for (int i = 2; i <= 7; i++) Make(d, "LevelAllDisplay/Lock" + i);
+		Make(d, "LevelAllDisplay/Price", typeof(UILabel));
+		Make(d, "LevelCompleteDisplay");
+		var m = Prefab("Level", typeof(StoreLevelsMenu));
+		Make(m, "AllLevel", typeof(UIButton), typeof(BoxCollider));
+		Make(m, "OneLevel", typeof(UIButton), typeof(BoxCollider));
+	}
+
+	[Fact]
+	public void NextLevelCosts300AndTheRestCostByLastLevel()
+	{
+		Seed(1700);
+		LevelTab();
+		Textures("LevelIcons/2", "LevelIcons/3");
+		Open();
+		Tabs.FunctionLevel();
+		Host.Step();
+		Assert.Equal("LevelIcons/2", Shown("LevelOneDisplay/OneLevel"));
+		Buy.PurchaseLevels();
+		AssertCoins(1400);
+		Assert.Equal((1, 2), (PlayerPrefs.GetInt("Level2"), PlayerPrefs.GetInt("LastLevel")));
+		Assert.Equal("LevelIcons/3", Shown("LevelOneDisplay/OneLevel"));
+		Assert.Equal("PURCHASE SUCCESSFUL", Popup);
+		Script<StoreLevelsMenu>("Menu/Level").AllLevelsFunction();
+		Assert.Equal("1400", Text("LevelAllDisplay/Price"));
+		Assert.Equal(new[] { false, true, true, true, true, true }, Enumerable.Range(2, 6).Select(i => GameObject.Find("LevelAllDisplay/Lock" + i) != null));
+		Buy.PurchaseLevels();
+		AssertCoins(0);
+		Assert.Equal(new[] { 1, 1, 1, 1, 1, 1, 1, 1, 7 }, new[] { "Level2", "Level3", "Level4", "Level5", "Level6", "Level7", "AllLevels", "Level1", "LastLevel" }.Select(PlayerPrefs.GetInt));
+		Assert.NotNull(GameObject.Find("LevelDisplay/LevelCompleteDisplay"));
+		Assert.Null(GameObject.Find("LevelDisplay/LevelAllDisplay"));
+	}
+
+	// The bundle of the remaining levels: 1600/1400/1100/850/550/300 for LastLevel 1..6; one coin short buys nothing.
+	[Fact]
+	public void AllRemainingLevelsPriceFollowsLastLevel()
+	{
+		Seed(0);
+		LevelTab();
+		int[] prices = { 1600, 1400, 1100, 850, 550, 300 };
+		for (int last = 1; last <= 6; last++)
+		{
+			int price = prices[last - 1];
+			PlayerPrefs.SetInt("LastLevel", last);
+			foreach (long coins in new long[] { price - 1, price })
+			{
+				SetCoins(coins);
+				Open();
+				Tabs.FunctionLevel();
+				Host.Step();
+				Script<StoreLevelsMenu>("Menu/Level").AllLevelsFunction();
+				Assert.Equal(price.ToString(), Text("LevelAllDisplay/Price"));
+				Buy.PurchaseLevels();
+				Assert.Equal(coins == price ? 7 : last, PlayerPrefs.GetInt("LastLevel"));
+				AssertCoins(coins == price ? 0 : coins);
+				Close();
+			}
+		}
+	}
+
+	// ---- J6 ----
+	[Fact]
+	public void DecalsCost50EachAndBuyAllByOwnedCount()
+	{
+		Seed(350);
+		AddOnsTab();
+		Open();
+		Tabs.FunctionAirCraft();
+		Host.Step();
+		var menu = Script<StoreAirCraftMenu>("Menu/AirCraft");
+		var pick = Script<StoreAirCraftDisplay>("AirCraftAddOnsDisplay/AirCraftDisplay");
+		const string flag = "AirCraftDisplay/Flag/";
+		Assert.Equal("usa_flag_of", Sprite(flag + "Button1"));	// StoreFlagStatus: nothing equipped, the first flag is picked
+		Assert.Equal("125", Text(flag + "BuyAllButton"));
+		pick.SubMenuTwo();
+		Assert.Equal("buy_button_on", Sprite(flag + "BuyButton"));
+		Buy.BuyFirstAddOn();
+		AssertCoins(300);
+		Assert.Equal((1, 2, 1), (PlayerPrefs.GetInt("Flag2"), StoreCurrentStatus.CurrentFlagId, PlayerPrefs.GetInt("FlagNumber")));
+		Assert.Equal("uebn", Sprite(flag + "BuyButton"));
+		Assert.Equal(new[] { false, true, false }, new[] { 1, 2, 3 }.Select(i => Bought(flag + "Price" + i)));
+		Assert.Equal("75", Text(flag + "BuyAllButton"));
+		Buy.PurchaseAllAddOns();
+		AssertCoins(225);
+		Assert.Equal(new[] { 1, 1, 1, 1 }, new[] { "Flag1", "Flag2", "Flag3", "AllFlags" }.Select(PlayerPrefs.GetInt));
+		Assert.Null(GameObject.Find(flag + "BuyAllButton"));
+		Assert.Equal(-220f, GameObject.Find(flag + "BuyButton").transform.localPosition.x);
+		pick.SubMenuOne();
+		Buy.BuyFirstAddOn();	// owned: equip, free
+		Assert.Equal(1, StoreCurrentStatus.CurrentFlagId);
+		Buy.BuyFirstAddOn();	// equipped: unequip
+		Assert.Equal(0, StoreCurrentStatus.CurrentFlagId);
+		AssertCoins(225);
+
+		menu.StarsButtonFunction();
+		Host.Step();
+		Assert.Null(GameObject.Find(flag + "Button1"));
+		Assert.Equal("star1_off", Sprite("AirCraftDisplay/Star/Button1"));
+		Assert.Equal("125", Text("AirCraftDisplay/Star/BuyAllButton"));
+		Buy.PurchaseAllAddOns();
+		AssertCoins(100);
+		Assert.Equal(new[] { 1, 1, 1, 1 }, new[] { "Star1", "Star2", "Star3", "AllStars" }.Select(PlayerPrefs.GetInt));
+
+		menu.StripesButtonFunction();
+		Host.Step();
+		pick.SubMenuOne();
+		Buy.BuyFirstAddOn();
+		AssertCoins(50);
+		Assert.Equal((1, 1), (PlayerPrefs.GetInt("Lightning1"), StoreCurrentStatus.CurrentLightningId));
+
+		menu.LightningButtonFunction();
+		Host.Step();
+		Assert.Equal("lightning1_off", Sprite("AirCraftDisplay/Lightning/Button1"));
+		pick.SubMenuThree();
+		Buy.BuyFirstAddOn();	// lightning 3 is Lightning6 and takes the stripe's slot
+		AssertCoins(0);
+		Assert.Equal((1, 6, 1), (PlayerPrefs.GetInt("Lightning6"), StoreCurrentStatus.CurrentLightningId, PlayerPrefs.GetInt("ThunderNumber")));
+		pick.SubMenuTwo();
+		Buy.BuyFirstAddOn();
+		Assert.Equal("INSUFFICIENT COINS", Popup);
+		Assert.Equal(0, PlayerPrefs.GetInt("Lightning5"));
+		Close();
+		Assert.Equal((0, 0, 6), (PlayerPrefs.GetInt("CurrentFlag"), PlayerPrefs.GetInt("CurrentStar"), PlayerPrefs.GetInt("CurrentLightning")));
+	}
+
+	// ---- J7 ----
+	[Fact]
+	public void JetColoursCost50AndBuyAllFallsWithTheOwnedCount()
+	{
+		Seed(350);
+		AddOnsTab();
+		Open();
+		Tabs.FunctionAirCraft();
+		Host.Step();
+		Script<StoreAirCraftMenu>("Menu/AirCraft").JetColorButtonFunction();
+		Host.Step();
+		var jet = Script<StoreJetColorDisplay>("AirCraftAddOnsDisplay/JetColorsDisplay");
+		Assert.Null(GameObject.Find("JetColorsDisplay/BuyButton"));	// the default jet is free
+		string[] buyAll = { "275", "250", "225", "175", "125", "100" };
+		for (int c = 1; c <= 5; c++)
+		{
+			Click(jet, "ColorSelection" + c);
+			Assert.Equal(buyAll[c - 1], Text("JetColorsDisplay/BuyAllButton"));
+			Buy.PurchaseOneColor();
+			AssertCoins(350 - 50 * c);
+			Assert.Equal((1, c, c), (PlayerPrefs.GetInt("JetColor" + c), StoreCurrentStatus.CurrentJetColorId, PlayerPrefs.GetInt("JetColorNumber")));
+			Assert.True(Bought("JetColorsDisplay/Price"));
+			Assert.Equal(buyAll[c], Text("JetColorsDisplay/BuyAllButton"));
+		}
+		Buy.PurchaseAllAddOns();
+		AssertCoins(0);
+		Assert.Equal(new[] { 1, 1, 1 }, new[] { "JetColor6", "JetColor7", "AllJetColors" }.Select(PlayerPrefs.GetInt));
+		Assert.Null(GameObject.Find("JetColorsDisplay/BuyAllButton"));
+		jet.ColorSelection7();
+		Assert.Equal("ebn", Sprite("JetColorsDisplay/BuyButton"));
+		Buy.PurchaseOneColor();	// owned: equip
+		Assert.Equal((7, "uebn"), (StoreCurrentStatus.CurrentJetColorId, Sprite("JetColorsDisplay/BuyButton")));
+		Buy.PurchaseOneColor();	// unequip: back to the default jet
+		Assert.Equal(0, StoreCurrentStatus.CurrentJetColorId);
+		AssertCoins(0);
+	}
+
+	// ---- J8 ----
+	[Fact]
+	public void PilotGearCosts50AndBuyAll125Or75()
+	{
+		Seed(300);
+		PilotTab();
+		Open();
+		Tabs.FunctionPilot();
+		Host.Step();
+		var menu = Script<StorePilotMenu>("Menu/Pilot");
+		var pick = Script<StorePilotSubMenu>("Center/PilotDisplay");
+		Assert.Equal("125", Text("PilotDisplay/BuyAllButton"));
+		pick.SubMenuTwo();
+		Buy.BuyOnePilot();
+		AssertCoins(250);
+		Assert.Equal((1, 2), (PlayerPrefs.GetInt("Helmet2"), StoreCurrentStatus.CurrentHelmetId));
+		Assert.True(Bought("PilotDisplay/Price2"));
+		Assert.Equal("75", Text("PilotDisplay/BuyAllButton"));
+		Buy.BuyAllPilot();
+		AssertCoins(175);
+		Assert.Equal(new[] { 1, 1, 1 }, new[] { "Helmet1", "Helmet3", "AllHelmets" }.Select(PlayerPrefs.GetInt));
+		Assert.Null(GameObject.Find("PilotDisplay/BuyAllButton"));
+
+		menu.FunctonGoggle();
+		pick.SubMenuOne();
+		Buy.BuyOnePilot();
+		AssertCoins(125);
+		Assert.Equal((1, 1), (PlayerPrefs.GetInt("Goggle1"), StoreCurrentStatus.CurrentGoggleId));
+
+		menu.FunctionHat();
+		Assert.Equal("125", Text("PilotDisplay/BuyAllButton"));
+		Buy.BuyAllPilot();
+		AssertCoins(0);
+		Assert.Equal(new[] { 1, 1, 1, 1 }, new[] { "Helmet4", "Helmet5", "Helmet6", "AllHats" }.Select(PlayerPrefs.GetInt));
+		pick.SubMenuThree();
+		Buy.BuyOnePilot();	// owned: equip; a hat replaces the helmet
+		Assert.Equal(6, StoreCurrentStatus.CurrentHelmetId);
+		Buy.BuyOnePilot();	// unequip
+		Assert.Equal(0, StoreCurrentStatus.CurrentHelmetId);
+		pick.SubMenuTwo();
+		Buy.BuyOnePilot();
+		Close();
+		Assert.Equal((5, 1), (PlayerPrefs.GetInt("CurrentHelmet"), PlayerPrefs.GetInt("CurrentGoggle")));
+	}
+
+	// Owning 2 of 3 retires buy-all (All*=1, button hidden, BUY moved to x=-220); the third item is still sold singly.
+	[Fact]
+	public void SecondSingleBuyRetiresBuyAllButTheLastStaysForSale()
+	{
+		Seed(150);
+		PilotTab();
+		Open();
+		Tabs.FunctionPilot();
+		Host.Step();
+		var pick = Script<StorePilotSubMenu>("Center/PilotDisplay");
+		pick.SubMenuOne();
+		Buy.BuyOnePilot();
+		Assert.NotNull(GameObject.Find("PilotDisplay/BuyAllButton"));
+		pick.SubMenuThree();
+		Buy.BuyOnePilot();
+		Assert.Equal((1, 2), (PlayerPrefs.GetInt("AllHelmets"), PlayerPrefs.GetInt("HelmetNumber")));
+		Assert.Null(GameObject.Find("PilotDisplay/BuyAllButton"));
+		Assert.Equal(-220f, GameObject.Find("PilotDisplay/BuyButton").transform.localPosition.x);
+		pick.SubMenuTwo();
+		Assert.Equal("buy_button_on", Sprite("PilotDisplay/BuyButton"));
+		Buy.BuyOnePilot();
+		AssertCoins(0);
+		Assert.Equal((1, 3), (PlayerPrefs.GetInt("Helmet2"), PlayerPrefs.GetInt("HelmetNumber")));
+	}
+
+	// ---- J9 ----
+	[Fact]
+	public void PreviewShowsTheEquippedAndThePickedItems()
+	{
+		Seed(0);
+		foreach (var (key, id) in new[] { ("CurrentPlayer", 2), ("CurrentJet", 3), ("CurrentFlag", 2), ("CurrentStar", 1), ("CurrentLightning", 5), ("CurrentGoggle", 2) })
+			PlayerPrefs.SetInt(key, id);
+		AddOnsTab();
+		PilotTab();
+		Textures("Character/YoungMan", "Jets/3B", "Flags/2", "Flags/3", "Stars/JetStar1", "Lightning/JetLightning2", "PilotAssets/Goggle2", "PilotAssets/helmet1_on");
+		Open();
+		Tabs.FunctionAirCraft();
+		Host.Step();
+		Assert.Equal(new[] { "Character/YoungMan", "Jets/3B", "Flags/2", "Stars/JetStar1", "Lightning/JetLightning2" },
+			new[] { "CharacterFace", "JetPlane", "Flag", "JetStars", "JetThunder" }.Select(p => Shown("Center/Prototype/" + p)));
+		Script<StoreAirCraftDisplay>("AirCraftDisplay").SubMenuThree();	// picked, not bought
+		Assert.Equal("Flags/3", Shown("Center/Prototype/Flag"));
+		Tabs.FunctionPilot();
+		Host.Step();
+		Assert.Equal("Flags/2", Shown("Center/Prototype/Flag"));
+		Assert.Equal("PilotAssets/Goggle2", Shown("Center/Prototype/Goggles"));
+		Assert.Equal(StorePosition.GogglePosition[2], GameObject.Find("Center/Prototype/Goggles").transform.localPosition);	// placed for the young man
+		Assert.Equal("PilotAssets/helmet1_on", Shown("Center/Prototype/Helmet"));	// the first helmet is previewed
+		Assert.Equal(StorePosition.HelmetPosition[2, 1], GameObject.Find("Center/Prototype/Helmet").transform.localPosition);
+	}
+
+	// ---- power-up counts on the home menu ----
+	[Fact]
+	public void PowerUpPanelShowsTheFiveCounts()
+	{
+		string[] keys = { "TB3", "TB5", "SH3", "SH5", "QR" };
+		for (int i = 0; i < 5; i++) PlayerPrefs.SetInt(keys[i], i + 1);
+		Make("API", typeof(PowerSelect));
+		Make(Prefab("HomePanel"), "Camera");
+		var labels = Enumerable.Range(1, 5).Select(i => Make("HomeScreenUI/Camera/PowerUpPanel/p" + i, typeof(UILabel)).GetComponent<UILabel>()).ToArray();
+		var panel = Make("HomeScreenUI/Camera/PowerUpPanel", typeof(PowerUpPanelScript)).GetComponent<PowerUpPanelScript>();
+		(panel.p1, panel.p2, panel.p3, panel.p4, panel.p5) = (labels[0], labels[1], labels[2], labels[3], labels[4]);
+		Host.Step();
+		Assert.Equal(new[] { "1", "2", "3", "4", "5" }, labels.Select(l => l.text));
+		panel.close();
+		Host.Step();
+		Assert.Null(GameObject.Find("PowerUpPanel"));
+		Assert.NotNull(GameObject.Find("HomeScreenUI/Camera/HomePanel"));
 	}
 }
