@@ -534,7 +534,6 @@ public class StoreTests : TestScene
 		string[] keys = { "TB3", "TB5", "SH3", "SH5", "QR" };
 		for (int i = 0; i < 5; i++) PlayerPrefs.SetInt(keys[i], i + 1);
 		Make("API", typeof(PowerSelect));
-		Make(Prefab("HomePanel"), "Camera");
 		var labels = Enumerable.Range(1, 5).Select(i => Make("HomeScreenUI/Camera/PowerUpPanel/p" + i, typeof(UILabel)).GetComponent<UILabel>()).ToArray();
 		var panel = Make("HomeScreenUI/Camera/PowerUpPanel", typeof(PowerUpPanelScript)).GetComponent<PowerUpPanelScript>();
 		(panel.p1, panel.p2, panel.p3, panel.p4, panel.p5) = (labels[0], labels[1], labels[2], labels[3], labels[4]);
