@@ -27,7 +27,8 @@ public class GameplayFlightTests : TestScene
 	{
 		Environment.SetEnvironmentVariable("GAME_SERVER", null);
 		homeScreenScript.NewRun();
-		Player_Motion.startGame = Player_Motion.afterTransition = Player_Motion.speedInc = Player_Motion.atop = Player_Motion.ShouldBe = false;
+		Player_Motion.startGame = Player_Motion.afterTransition = Player_Motion.speedInc = Player_Motion.atop = Player_Motion.ShouldBe = Player_Motion.remainingShield = false;
+		StoreDetails.Revived = 0;
 		PowerUpControl.protectedState3 = PowerUpControl.protectedState5 = PowerUpControl.protectedBoost1 = PowerUpControl.protectedBoost2 = false;
 	}
 
@@ -74,7 +75,6 @@ public class GameplayFlightTests : TestScene
 			Make(Prefab("parent1"), "GameObject"); Cave("VolcanoMountain", typeof(VolcanoCaveController), 1f);
 			Prefab("Vo_rocks", typeof(MovementRocks)); Prefab("fireball", typeof(MovementRocks));
 		}
-		Prefab("CameraShaking", typeof(ShakeController));
 		return w;
 	}
 
@@ -122,16 +122,19 @@ public class GameplayFlightTests : TestScene
 		Make("API", typeof(ConnectivityTest));
 	}
 
-	// An obstacle-tagged trigger put on the player for one frame, then the 1.15 s the player stays untouchable.
-	static void Hit()
+	// A trigger put on the player for one frame (an obstacle unless named otherwise), then the 1.15 s the player
+	// stays untouchable after a hit. True if the player destroyed it.
+	static bool Hit(string name = "rock", string tag = "obstacle")
 	{
-		var rock = Make(Player.parent.gameObject, "rock", typeof(BoxCollider));
-		rock.tag = "obstacle";
-		rock.GetComponent<BoxCollider>().isTrigger = true;
-		rock.transform.position = Player.position;
+		var thing = Make(Player.parent.gameObject, name, typeof(BoxCollider));
+		thing.tag = tag;
+		thing.GetComponent<BoxCollider>().isTrigger = true;
+		thing.transform.position = Player.position;
 		Host.Step();
-		Object.Destroy(rock);
+		bool swatted = thing == null;
+		Object.Destroy(thing);
 		Host.Run(1.2f);
+		return swatted;
 	}
 
 	static UISprite Icon(int n, string state) => GameObject.Find($"life{n}/life{n}{state}").GetComponent<UISprite>();
@@ -241,6 +244,7 @@ public class GameplayFlightTests : TestScene
 		Assert.InRange(TangentController.minCap, 3.9f, 4.1f);
 		Assert.Empty(Host.Exceptions);
 	}
+
 	// ---- job 4: hits and lives, the revive, the death slide and the game-over panel ----
 	[Fact]
 	public void HitsCostLivesThenTheSpentReviveAndTheFloorEndTheRun()
@@ -311,11 +315,52 @@ public class GameplayFlightTests : TestScene
 		Assert.Empty(Host.Exceptions);
 	}
 
+	[Fact]
+	public void CreaturesAreSwattedAndOnlyObstaclesAndCloudsCostALife()
+	{
+		World(1);
+		Play(1, 1);
+		Tap();
+		Host.Run(1f);
+		Assert.True(Hit("hawk", "Untagged"));
+		Assert.True(Hit("Seagull", "Untagged"));
+		Assert.False(Hit("Snowman", "Untagged"));
+		Assert.True(Icon(3, "on").enabled);
+		Assert.True(Hit("EnemyCloud", "Untagged"));
+		Assert.False(Icon(3, "on").enabled);
+		Assert.False(Hit("Cactus", "Untagged"));
+		Assert.False(Icon(2, "on").enabled);
+		Assert.True(Icon(1, "on").enabled);
+		Assert.Empty(Host.Exceptions);
+	}
+
+	[Fact]
+	public void ChallengeRunEndsOnTheFirstHitWithOnlyTheChallengeButtons()
+	{
+		GameOverPanel(World(1));
+		Play(2, 1);
+		Tap();
+		Host.Run(1f);
+		Hit();
+		var revive = GameObject.Find("Camera/QuickRevive");
+		Assert.NotNull(revive);
+		Assert.False(Icon(1, "on").enabled);
+		revive.GetComponent<QuickRepairScript>().Close();
+		Host.Run(2.5f);
+
+		Assert.NotNull(GameObject.Find("Camera/gameover_panel"));
+		Assert.Equal(Math.Round(Player_Motion.timeChallenge, 0).ToString(), Over("score").GetComponent<UILabel>().text);
+		Assert.True(Over("challengeBtn").activeSelf && Over("ChallengehomeBtn").activeSelf && Over("speedLevelStripe").activeSelf);
+		Assert.DoesNotContain(new[] { "replayBtn", "homeBtn", "storeBtn", "leaderBoardBtn", "fbShareBtn", "levelSelectBtn", "gameoverStripe" }, b => Over(b).activeSelf);
+		Assert.Empty(Host.Exceptions);
+	}
+
 	// ---- job 5: the classic world cycle ----
 	[Fact]
 	public void ClassicWorldCycleSwapsMountainForIceAfterTwentySeconds()
 	{
 		World(1); World(2);
+		Prefab("CameraShaking", typeof(ShakeController));
 		Play(0, 1);
 		Tap();
 		Host.Run(21f);
@@ -342,6 +387,34 @@ public class GameplayFlightTests : TestScene
 		Assert.True(GameObject.Find("Camera/Player").GetComponent<Player_Motion>().playerCol.enabled);
 		Assert.True(Player_Motion.timeClassic > clock + 0.2f);
 		Assert.Null(GameObject.Find("NewTrs(Clone)"));
+		Assert.Empty(Host.Exceptions);
+	}
+
+	[Fact]
+	public void ClassicCycleRunsThroughAllSevenWorldsAndComesBackFaster()
+	{
+		for (int level = 1; level <= 7; level++) World(level);
+		Prefab("CameraShaking", typeof(ShakeController));
+		Play(0, 1);
+		Tap();
+		var order = new List<int> { 1 };
+		for (int i = 0; i < 9500 && order.Count < 8; i++)
+		{
+			Host.Step();
+			if (LevelSelect_Script.levelNum != order[^1]) order.Add(LevelSelect_Script.levelNum);
+		}
+		Assert.Equal(new[] { 1, 2, 3, 4, 5, 6, 7, 1 }, order);
+		Assert.Equal(1f, Player_Motion.transVal);
+		Assert.Equal(1, Player_Motion.waveIndex);
+		Assert.Equal(2, Player_Motion.level);
+		Assert.Null(GameObject.Find("parent") ?? GameObject.Find("parent1"));
+		Host.Step();
+		var label = GameObject.Find("MountainGamePlayUI/Camera/levelLabel").GetComponent<UILabel>();
+		Assert.Equal("Speed Level Increased", label.text);
+		Assert.Equal(1f, Player.GetComponent<Player_Motion>().multiplier);
+		Host.Run(2.2f);
+		Assert.Equal("", label.text);
+		Assert.True(Player.gameObject.activeInHierarchy);
 		Assert.Empty(Host.Exceptions);
 	}
 
