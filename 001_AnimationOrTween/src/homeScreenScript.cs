@@ -33,6 +33,7 @@ public class homeScreenScript : MonoBehaviour {
 	public void ChallengeMode()
 	{
 		Mode = 2;
+		NewRun();
 		OpenPanel("fbConnect_Panel", 1f);
 	}
 
