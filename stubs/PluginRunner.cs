@@ -15,7 +15,7 @@ internal class PluginRunner : MonoBehaviour
 
 	internal static PluginRunner Get()
 	{
-		if (current == null || GameObject.Find("PluginRunner") != current.gameObject)
+		if (current == null)	// gone with a reset or a loaded level
 			current = new GameObject("PluginRunner").AddComponent<PluginRunner>();
 		return current;
 	}
