@@ -2,7 +2,8 @@ using UnityEngine;
 
 /// <summary>
 /// Home panel of HomeScreenUI. It holds the game mode and opens the classic run, the level select,
-/// the friend challenge (through the Facebook connect panel), the store and the leaderboard.
+/// the friend challenge (through the Facebook connect panel), the store, the leaderboard and the
+/// power-up counts.
 /// </summary>
 public class homeScreenScript : MonoBehaviour {
 
@@ -45,6 +46,11 @@ public class homeScreenScript : MonoBehaviour {
 	public void LeaderBoard()
 	{
 		OpenPanel("leaderBoard_panel", 0.95f);
+	}
+
+	public void PowerUps()
+	{
+		OpenPanel("PowerUpPanel", 1f);
 	}
 
 	/// <summary>

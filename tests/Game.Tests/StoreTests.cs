@@ -527,21 +527,25 @@ public class StoreTests : TestScene
 		Assert.Equal(StorePosition.HelmetPosition[2, 1], GameObject.Find("Center/Prototype/Helmet").transform.localPosition);
 	}
 
-	// ---- power-up counts on the home menu ----
+	// ---- power-up counts, opened from the home panel ----
 	[Fact]
 	public void PowerUpPanelShowsTheFiveCounts()
 	{
 		string[] keys = { "TB3", "TB5", "SH3", "SH5", "QR" };
 		for (int i = 0; i < 5; i++) PlayerPrefs.SetInt(keys[i], i + 1);
 		Make("API", typeof(PowerSelect));
-		var labels = Enumerable.Range(1, 5).Select(i => Make("HomeScreenUI/Camera/PowerUpPanel/p" + i, typeof(UILabel)).GetComponent<UILabel>()).ToArray();
-		var panel = Make("HomeScreenUI/Camera/PowerUpPanel", typeof(PowerUpPanelScript)).GetComponent<PowerUpPanelScript>();
-		(panel.p1, panel.p2, panel.p3, panel.p4, panel.p5) = (labels[0], labels[1], labels[2], labels[3], labels[4]);
+		var prefab = Prefab("PowerUpPanel", typeof(PowerUpPanelScript));
+		var labels = Enumerable.Range(1, 5).Select(i => Make(prefab, "p" + i, typeof(UILabel)).GetComponent<UILabel>()).ToArray();
+		var script = prefab.GetComponent<PowerUpPanelScript>();
+		(script.p1, script.p2, script.p3, script.p4, script.p5) = (labels[0], labels[1], labels[2], labels[3], labels[4]);
+		Make("HomeScreenUI/Camera/HomePanel", typeof(homeScreenScript)).GetComponent<homeScreenScript>().PowerUps();
 		Host.Step();
-		Assert.Equal(new[] { "1", "2", "3", "4", "5" }, labels.Select(l => l.text));
-		panel.close();
+		var panel = GameObject.Find("HomeScreenUI/Camera/PowerUpPanel(Clone)");
+		Assert.Null(GameObject.Find("HomeScreenUI/Camera/HomePanel"));
+		Assert.Equal(new[] { "1", "2", "3", "4", "5" }, Enumerable.Range(1, 5).Select(i => Text("PowerUpPanel(Clone)/p" + i)));
+		panel.GetComponent<PowerUpPanelScript>().close();
 		Host.Step();
-		Assert.Null(GameObject.Find("PowerUpPanel"));
+		Assert.Null(GameObject.Find("PowerUpPanel(Clone)"));
 		Assert.NotNull(GameObject.Find("HomeScreenUI/Camera/HomePanel"));
 	}
 }
