@@ -1,6 +1,7 @@
 // The start. The game's scripts are loaded by an engine that is not here; this does the engine's part and no more:
-// it builds the objects the home screen's scripts look up (HomeScreenUI/Camera/HomePanel with homeScreenScript, API with
-// ConnectivityTest), runs frames, and turns each line typed on standard input into one thing a user does.
+// it builds the objects the home screen's scripts look up (HomeScreenUI with StoreInitiate, which seeds a new device's
+// first-run defaults, HomeScreenUI/Camera/HomePanel with homeScreenScript, API with ConnectivityTest), runs frames, and
+// turns each line typed on standard input into one thing a user does.
 // No scene or prefab is written: what the home screen opens comes from Resources as a blank placeholder.
 using System;
 using System.Globalization;
@@ -16,6 +17,7 @@ static class Program
 	{
 		Host.Reset();
 		var ui = new GameObject("HomeScreenUI");
+		ui.AddComponent<StoreInitiate>();
 		var cam = Child(ui, "Camera");
 		cam.AddComponent<Camera>();
 		Child(cam, "HomePanel").AddComponent<homeScreenScript>();
