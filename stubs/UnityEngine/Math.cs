@@ -76,7 +76,7 @@ namespace UnityEngine
 	public static class Random
 	{
 		internal static System.Random rng = new System.Random();
-		public static int Range(int min, int max) => max <= min ? min : rng.Next(min, max);
+		public static int Range(int min, int max) => rng.Next(Math.Min(min, max), Math.Max(min, max));
 		public static float Range(float min, float max) => min + (float)rng.NextDouble() * (max - min);
 		public static Vector3 insideUnitSphere
 		{

@@ -64,12 +64,13 @@ namespace UnityEngine
 	{
 		internal static readonly Dictionary<string, Object> assets = new Dictionary<string, Object>();
 
-		// The registered asset, else a blank placeholder: an empty GameObject named after the path's last part (an asset, not in the scene).
+		// The registered asset, else a blank placeholder named after the path's last part: a blank Texture2D for a path with a
+		// folder (the game's art), an empty GameObject for a root path (a prefab; an asset, not in the scene).
 		public static Object Load(string path)
 		{
 			if (assets.TryGetValue(path, out var a)) return a;
-			var g = new GameObject(path.Substring(path.LastIndexOf('/') + 1)) { asset = true };
-			return assets[path] = g;
+			string name = path.Substring(path.LastIndexOf('/') + 1);
+			return assets[path] = path.Contains('/') ? new Texture2D { name = name } : new GameObject(name) { asset = true };
 		}
 
 		public static T Load<T>(string path) where T : Object
