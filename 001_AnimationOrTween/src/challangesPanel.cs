@@ -245,14 +245,14 @@ public class challangesPanel : MonoBehaviour
 			}
 		}
 		// Hand out power-ups in a fixed cycle SH3, TB3, SH5, TB5, QR, starting at the stored
-		// previousPower. The bound re-reads previousPower on each pass, so case 5 resetting it to
-		// 1 also moves the end.
-		for (int i = PlayerPrefs.GetInt("previousPower"); i < PlayerPrefs.GetInt("previousPower") + powerCount; i++)
+		// previousPower; after QR the cycle starts again at SH3.
+		int start = PlayerPrefs.GetInt("previousPower");
+		for (int i = start; i < start + powerCount; i++)
 		{
 			Debug.Log("previousPowerue i" + i);
 			Debug.Log("previousPowerue prev" + PlayerPrefs.GetInt("previousPower"));
 			Debug.Log("previousPowerue power" + powerCount);
-			switch (i)
+			switch ((i - 1) % 5 + 1)
 			{
 			case 1:
 				PlayerPrefs.SetInt("SH3", PlayerPrefs.GetInt("SH3") + 1);
@@ -268,33 +268,14 @@ public class challangesPanel : MonoBehaviour
 				break;
 			case 5:
 				PlayerPrefs.SetInt("QR", PlayerPrefs.GetInt("QR") + 1);
-				PlayerPrefs.SetInt("previousPower", 1);
-				if (powerCount >= 5)
-				{
-					powerCount -= 5;
-				}
-				break;
-			default:
-				PlayerPrefs.SetInt("previousPower", 0);
-				if (powerCount > 5)
-				{
-					powerCount -= 5;
-				}
 				break;
 			}
 		}
-		// Store where the cycle continues next time. For example, previousPower 1 plus 2 power-ups
-		// gives 3, so SH5 comes next.
-		if (PlayerPrefs.GetInt("previousPower") + powerCount <= 5)
-		{
-			PlayerPrefs.SetInt("previousPower", PlayerPrefs.GetInt("previousPower") + powerCount);
-			Debug.Log("Power previous" + PlayerPrefs.GetInt("previousPower"));
-		}
-		else if (PlayerPrefs.GetInt("previousPower") + powerCount > 5)
-		{
-			PlayerPrefs.SetInt("previousPower", 5);
-			Debug.Log("Power previous" + PlayerPrefs.GetInt("previousPower"));
-		}
+		// Store where the cycle continues next time: the step after the last one given. For
+		// example, previousPower 1 plus 2 power-ups gives 3, so SH5 comes next; 3 plus 4 ends on
+		// SH3 after QR, so TB3 (2) comes next.
+		PlayerPrefs.SetInt("previousPower", (start + powerCount - 1) % 5 + 1);
+		Debug.Log("Power previous" + PlayerPrefs.GetInt("previousPower"));
 	}
 
 	public void myChallanges()

@@ -273,6 +273,12 @@ public class SocialTests : TestScene, IClassFixture<ServerFixture>
 		Invite(panel, 32);	// 40: two, from TB3 on
 		Assert.Equal("1,1,1,0,0 next 4 invites 0", Stock());
 		Assert.Contains("You Recieved 2 powerups", Texts("Panel"));
+		Invite(panel, 80);	// past QR the cycle starts again at SH3
+		Assert.Equal("2,2,1,1,1 next 3 invites 0", Stock());
+		Assert.Contains("You Recieved 4 powerups", Texts("Panel"));
+		Invite(panel, 40);
+		Invite(panel, 20);	// QR, then SH3 is next
+		Assert.Equal("2,2,2,2,2 next 1 invites 0", Stock());
 		Assert.Empty(Host.Exceptions);
 	}
 
