@@ -27,10 +27,11 @@ public class StoreCoinsMenu : MonoBehaviour
         void Start ()
         {
 
-		// The 50 pack starts greyed out, but nothing is loaded into the image, text or price here;
+		// The 50 pack starts greyed out and picked, but nothing is loaded into the image, text or price here;
 		// those fill only after a button press.
 		RefCoins50.GetComponent<UIButton>().UpdateColor(false,true);
 		RefCoins50.GetComponent<BoxCollider>().enabled=false;
+		StoreDetails.DisplayFlagCoins=(int)StoreDetails.CoinNames.coins50;
 
 		// Initiate runs after the first button is greyed out, so the display fields stay null
 		// until Start has finished.

@@ -18,7 +18,7 @@ public class StoreFlagStatus : MonoBehaviour {
 	{
 
 		// Ids 3 and 2 match their own buttons; any other value, including the default 0, falls
-		// through to Button1 with PartialFlagId = 1.
+		// through to Button1 with PartialFlagId = 1, and BUY then acts on flag 1.
 		if (StoreCurrentStatus.CurrentFlagId == 3)
 		{
 			// Found by full path, so the flag buttons must already exist under this hierarchy when
@@ -54,6 +54,7 @@ public class StoreFlagStatus : MonoBehaviour {
 			SelectedItem.GetComponent<UIImageButton>().hoverSprite="usa_flag_of";
 			SelectedItem.GetComponent<UIImageButton>().disabledSprite="usa_flag_of";
 			StoreCurrentStatus.PartialFlagId=1;
+			StoreDetails.DisplayFlagAddOnsSubMenu=1;
 			StoreDetails.DisplayFlagAddOns=1;
 		}
 	

@@ -32,7 +32,7 @@ public class StorePowerUpMenu : MonoBehaviour
         // collider is switched off to block a repeat click.
         RefTurboBoostOne.GetComponent<UIButton> ().UpdateColor (false, true); 
 		RefTurboBoostOne.GetComponent<BoxCollider> ().enabled = false;
-		
+		StoreDetails.DisplayFlagPowerUps = 1;
 	}
 
 	

@@ -288,11 +288,7 @@ public class SocialTests : TestScene, IClassFixture<ServerFixture>
 		PlayerPrefs.SetInt("TB3", 0); PlayerPrefs.SetInt("Goggle3", 0);	// not a first run
 		PlayerPrefs.SetString("Coins", EncryptionHandler64.Encrypt("40"));
 		Row("popup", "Label");
-		var display = Prefab("CoinsDisplay");
-		Make(display, "CoinImageDisplay", typeof(UITexture)); Make(display, "DollerIcon"); Make(display, "UpperText", typeof(UITexture)); Make(display, "Price", typeof(UILabel));
-		var menu = Prefab("Coins", typeof(StoreCoinsMenu)).GetComponent<StoreCoinsMenu>();
-		GameObject Pack(string name) => Make(menu.gameObject, name, typeof(UIButton), typeof(BoxCollider));
-		(menu.RefCoins50, menu.RefCoins100, menu.RefCoins300, menu.RefCoins500, menu.RefCoins1000) = (Pack("50"), Pack("100"), Pack("300"), Pack("500"), Pack("1000"));
+		StoreTests.CoinsTab();
 		const string store = "HomeScreenUI/Camera/StorePanel(Clone)";
 		Make(store + "/Center/RemainingCoins", typeof(UILabel));
 		Make(store + "/Menu");

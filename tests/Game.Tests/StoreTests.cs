@@ -129,6 +129,16 @@ public class StoreTests : TestScene
 		foreach (var n in new[] { "Helmet", "Goggles", "Hats" }) Make(m, n, typeof(UIButton), typeof(BoxCollider));
 	}
 
+	// The coin tab: the pack display and the five pack buttons.
+	public static void CoinsTab()
+	{
+		var display = Prefab("CoinsDisplay");
+		Make(display, "CoinImageDisplay", typeof(UITexture)); Make(display, "DollerIcon"); Make(display, "UpperText", typeof(UITexture)); Make(display, "Price", typeof(UILabel));
+		var menu = Prefab("Coins", typeof(StoreCoinsMenu)).GetComponent<StoreCoinsMenu>();
+		GameObject Pack(string name) => Make(menu.gameObject, name, typeof(UIButton), typeof(BoxCollider));
+		(menu.RefCoins50, menu.RefCoins100, menu.RefCoins300, menu.RefCoins500, menu.RefCoins1000) = (Pack("50"), Pack("100"), Pack("300"), Pack("500"), Pack("1000"));
+	}
+
 	// ---- J1 ----
 	[Fact]
 	public void StoreOpensFromHomeSwitchesTabsAndClosesBackHome()
@@ -188,15 +198,20 @@ public class StoreTests : TestScene
 	}
 
 	// ---- J3 ----
-	[Fact]
-	public void PowerUpsCostByTierAndStackUp()
+	static void PowerUpsTab()
 	{
-		Seed(2625);
 		var d = Prefab("PowerUpDisplay");
 		foreach (var n in new[] { "1Icon", "2Icon", "3Icon", "UpperText" }) Make(d, n, typeof(UITexture));
 		foreach (var n in new[] { "1TBPrice", "2TBPrice", "3TBPrice" }) Make(d, n, typeof(UILabel));
 		var m = Prefab("PowerUps", typeof(StorePowerUpMenu));
 		foreach (var n in new[] { "TurboBoost1", "TurboBoost2", "Shield1", "Shield2", "QuickRepair" }) Make(m, n, typeof(UIButton), typeof(BoxCollider));
+	}
+
+	[Fact]
+	public void PowerUpsCostByTierAndStackUp()
+	{
+		Seed(2625);
+		PowerUpsTab();
 		Open();
 		Tabs.FunctionPowerUps();
 		Host.Step();
@@ -525,6 +540,51 @@ public class StoreTests : TestScene
 		Assert.Equal(StorePosition.GogglePosition[2], GameObject.Find("Center/Prototype/Goggles").transform.localPosition);	// placed for the young man
 		Assert.Equal("PilotAssets/helmet1_on", Shown("Center/Prototype/Helmet"));	// the first helmet is previewed
 		Assert.Equal(StorePosition.HelmetPosition[2, 1], GameObject.Find("Center/Prototype/Helmet").transform.localPosition);
+	}
+
+	// The picks are statics that outlive the panel: each tab a reopened store shows must buy the item it shows as chosen.
+	[Fact]
+	public void ReopenedStoreBuysTheItemEachTabShowsAsChosen()
+	{
+		Seed(500);
+		CoinsTab();
+		PowerUpsTab();
+		AddOnsTab();
+		Open();
+		Host.Step();
+		Script<StoreCoinsMenu>("Menu/Coins").Coin500();
+		Close();
+		Open();
+		Host.Step();	// the 50 pack shows as chosen
+		Buy.BuyCoins();
+		Assert.Equal("GoogleIAB.purchaseProduct coins.50", Host.Logs.Last(l => l.StartsWith("GoogleIAB.purchaseProduct")));
+
+		Tabs.FunctionPowerUps();
+		Host.Step();
+		Script<StorePowerUpMenu>("Menu/PowerUps").TurboBoost2();
+		Close();
+		Open();
+		Tabs.FunctionPowerUps();
+		Host.Step();	// Turbo 3 s shows as chosen
+		Buy.BuyFirst();
+		Assert.Equal((1, 0), (PlayerPrefs.GetInt("TB3"), PlayerPrefs.GetInt("TB5")));
+		AssertCoins(450);
+
+		Tabs.FunctionAirCraft();
+		Host.Step();
+		Script<StoreAirCraftDisplay>("AirCraftDisplay").SubMenuTwo();
+		Buy.BuyFirstAddOn();	// flag 2 bought and worn
+		Buy.BuyFirstAddOn();	// taken off
+		Script<StoreAirCraftMenu>("Menu/AirCraft").StripesButtonFunction();
+		Host.Step();
+		Script<StoreAirCraftDisplay>("AirCraftDisplay").SubMenuThree();
+		Close();
+		Open();
+		Tabs.FunctionAirCraft();
+		Host.Step();	// no flag worn: flag 1 shows as chosen
+		Buy.BuyFirstAddOn();
+		Assert.Equal(new[] { 1, 1, 0 }, new[] { "Flag1", "Flag2", "Flag3" }.Select(PlayerPrefs.GetInt));
+		AssertCoins(350);
 	}
 
 	// ---- power-up counts, opened from the home panel ----
