@@ -286,6 +286,12 @@ public class GameplayMenuTests : TestScene
 		void Hit() { rock.transform.position = GameObject.Find("Player").transform.position; rock.SetActive(true); Host.Step(); rock.SetActive(false); }
 		Hit();
 		Assert.True(In<UISprite>("life3/life3on").enabled);
+		var pause = GameObject.Find("MountainGamePlayUI/Camera").transform.FindChild("pausePanel").GetComponent<pause_script>();
+		pause.pauseBtnPressed();
+		Fly(3.1f);	// a pause stops the shield's clock
+		Assert.True(PowerUpControl.protectedState3);
+		Assert.NotNull(GameObject.Find("Player/shield3"));
+		pause.resumeBtnPressed();
 		Fly(3.1f);
 		Assert.False(PowerUpControl.protectedState3);
 		Assert.Null(GameObject.Find("Player/shield3"));

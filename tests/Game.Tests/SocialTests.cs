@@ -235,6 +235,11 @@ public class SocialTests : TestScene, IClassFixture<ServerFixture>
 		Color green = new Color(78f / 255f, 221f / 255f, 33f / 255f, 1f), red = new Color(249f / 255f, 15f / 255f, 16f / 255f, 1f);
 		Assert.Equal(green, Label(done + "/YourName").color);
 		Assert.Equal(red, Label(done + "/Name").color);
+		GameObject.Find("myChallanges_Pannel(Clone)").GetComponent<myChallangesScript>().home();
+		Host.Step();
+		Open("myChallanges_Pannel");	// reopened: each result is listed once
+		RunUntil(() => GameObject.Find(done) != null && Texts(done) == "hal,12.5,bea,12.8");
+		Assert.Single(GameObject.Find("myChallanges_Pannel(Clone)").GetComponent<myChallangesScript>().completedChallanges);
 	}
 
 	// Gameover_script compares the run with the host's time as floats: 12.2 does not beat "12.5".
