@@ -130,7 +130,7 @@ public class StoreTests : TestScene
 	}
 
 	// The coin tab: the pack display and the five pack buttons.
-	public static void CoinsTab()
+	internal static void CoinsTab()
 	{
 		var display = Prefab("CoinsDisplay");
 		Make(display, "CoinImageDisplay", typeof(UITexture)); Make(display, "DollerIcon"); Make(display, "UpperText", typeof(UITexture)); Make(display, "Price", typeof(UILabel));
