@@ -27,8 +27,8 @@ public class StoreCoinsMenu : MonoBehaviour
         void Start ()
         {
 
-		// The 50 pack starts greyed out and picked, but nothing is loaded into the image, text or price here;
-		// those fill only after a button press.
+		// The 50 pack starts greyed out and picked, but nothing is loaded into the image, text or
+		// price here; those fill only after a button press.
 		RefCoins50.GetComponent<UIButton>().UpdateColor(false,true);
 		RefCoins50.GetComponent<BoxCollider>().enabled=false;
 		StoreDetails.DisplayFlagCoins=(int)StoreDetails.CoinNames.coins50;
