@@ -224,8 +224,8 @@ public class Player_Motion : MonoBehaviour
                                 transform.eulerAngles = new Vector3(0, 0, 0);
 
                                 // A revive resumes with a single life, stored in classicLife for
-                                // mode 0 and in playerLife otherwise.
-                                if (homeScreenScript.Mode == 0)
+                                // modes 0 and 2 and in playerLife for mode 1.
+                                if (homeScreenScript.Mode != 1)
                                 {
                                     Player_Motion.classicLife = 1;
                                 }
@@ -513,8 +513,8 @@ public class Player_Motion : MonoBehaviour
                 }
             }
             // Phase two lasts delay4 (3.5 s) in the new world. After it, the collider, timer,
-            // pause button and base SpeedClassic (2.2) come back, and both transition timers reset
-            // for the next round.
+            // pause button and base SpeedClassic (2.2) come back, and both transition timers,
+            // fogMode1 and the boost ride's timers reset for the next round.
             if (afterTransition == true)
             {
                 if (transitionTimer1 <= delay4)
@@ -540,6 +540,9 @@ public class Player_Motion : MonoBehaviour
                     playerCol.enabled = true;
                     transitionTimer = 0;
                     transitionTimer1 = 0;
+                    fogMode1 = 1;
+                    timerX = 0;
+                    innerTimer = 0;
                     Player_Motion.startGame = true;
                     Player_Motion.classicStartGame = true;
                     afterTransition = false;
@@ -675,8 +678,8 @@ public class Player_Motion : MonoBehaviour
         }
     }
     /// <summary>
-    /// Phase-two counterpart of LevelFog, also run once through fogMode1. The fog from phase one
-    /// and this boost are destroyed after about 3 s, shortly before delay4 ends.
+    /// Phase-two counterpart of LevelFog, also run once per transition through fogMode1. The fog
+    /// from phase one and this boost are destroyed after about 3 s, shortly before delay4 ends.
     /// </summary>
     void LevelFog1()
     {

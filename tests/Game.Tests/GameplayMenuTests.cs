@@ -108,11 +108,11 @@ public class GameplayMenuTests : TestScene
 
 	// ---- job 7: quick repair ----
 
-	[Fact]
-	public void QuickRepairUseSpendsOneAndResumesWithOneLife()
+	[Theory, InlineData(0), InlineData(2)]
+	public void QuickRepairUseSpendsOneAndResumesWithOneLife(int mode)
 	{
 		WorldPrefab();
-		Start(mode: 0);
+		Start(mode);
 		PlayerPrefs.SetInt("QR", 2);
 		Tap();
 		FallToFloor();
@@ -129,7 +129,7 @@ public class GameplayMenuTests : TestScene
 		Tap();
 		Assert.Equal(1f, Time.timeScale);
 		Fly(1f);
-		Assert.True(Player_Motion.timeClassic > 0.9f);
+		Assert.True(Player_Motion.timeClassic + Player_Motion.timeChallenge > 0.9f);
 		Assert.Null(GameObject.Find("gameover_panel"));
 		Assert.Empty(Host.Exceptions);
 	}
