@@ -176,6 +176,7 @@ public class PowerUpControl : MonoBehaviour {
 					} else if (timer > delay3 && (Player_Motion.classicStartGame || Player_Motion.startGame)) {
 						protectedState3 = false;
 						timer = 0;
+						delay3 = 3;
 					}
 					
 					
@@ -188,6 +189,7 @@ public class PowerUpControl : MonoBehaviour {
 					} else if (timer > delay7 && (Player_Motion.classicStartGame || Player_Motion.startGame)) {
 						protectedState5 = false;
 						timer = 0;
+						delay7 = 7;
 					}
 					
 				} else if (boost3Bool == true) {
@@ -409,9 +411,9 @@ public class PowerUpControl : MonoBehaviour {
 	}
 	
 	public void boost3Sec(){
-		// Turbo needs stock, must be within the opening tbDelay window, and only one boost of
-		// either length per run.
-		if(PlayerPrefs.GetInt("TB3") > 0 && After5sec == false && onceTb==false && Player_Motion.afterTransition==false && !tbControl)
+		// Turbo needs stock, must be within the opening tbDelay window, only one boost of either
+		// length per run, and no shield running, since FixedUpdate runs one effect at a time.
+		if(PlayerPrefs.GetInt("TB3") > 0 && After5sec == false && onceTb==false && Player_Motion.afterTransition==false && !tbControl && !protectedState3 && !protectedState5)
 		{
 			FlurryAgent.Instance.logEvent("Boost 3sec Used");
 			boost3Bool = true;
@@ -433,7 +435,7 @@ public class PowerUpControl : MonoBehaviour {
 	}
 	
 	public void boost5Sec(){
-		if(PlayerPrefs.GetInt("TB5") > 0 && After5sec == false && onceTb==false && Player_Motion.afterTransition==false && !tbControl)
+		if(PlayerPrefs.GetInt("TB5") > 0 && After5sec == false && onceTb==false && Player_Motion.afterTransition==false && !tbControl && !protectedState3 && !protectedState5)
 		{
 			FlurryAgent.Instance.logEvent("Boost 7sec Used");
 			boost5Bool = true;

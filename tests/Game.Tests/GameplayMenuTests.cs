@@ -272,10 +272,11 @@ public class GameplayMenuTests : TestScene
 		var rock = Make("Rock", typeof(BoxCollider));
 		rock.tag = "obstacle"; rock.GetComponent<BoxCollider>().isTrigger = true;
 		rock.SetActive(false);
-		PlayerPrefs.SetInt("SH3", 1);
+		Prefab("CameraShaking", typeof(ShakeController));
+		PlayerPrefs.SetInt("SH3", 1); PlayerPrefs.SetInt("TB3", 1);
 		Start();
 		Tap();
-		Assert.Equal(new[] { "up1", "shield5sec_pressed", "tbboost3sec_pressed", "tbboost5sec_pressed" }, new[] { 1, 2, 3, 4 }.Select(Sprite));
+		Assert.Equal(new[] { "up1", "shield5sec_pressed", "up3", "tbboost5sec_pressed" }, new[] { 1, 2, 3, 4 }.Select(Sprite));
 		var puc = In<PowerUpControl>("Player");
 		puc.shield5Sec();	// none in stock
 		Assert.False(PowerUpControl.protectedState5);
@@ -283,6 +284,9 @@ public class GameplayMenuTests : TestScene
 		Assert.Equal(0, PlayerPrefs.GetInt("SH3"));
 		Assert.True(PowerUpControl.protectedState3);
 		Assert.NotNull(GameObject.Find("Player/shield3"));
+		puc.boost3Sec();	// one effect at a time: no turbo while the shield runs
+		Assert.Equal(1, PlayerPrefs.GetInt("TB3"));
+		Assert.Null(GameObject.Find("Player/boost3"));
 		void Hit() { rock.transform.position = GameObject.Find("Player").transform.position; rock.SetActive(true); Host.Step(); rock.SetActive(false); }
 		Hit();
 		Assert.True(In<UISprite>("life3/life3on").enabled);
@@ -299,6 +303,9 @@ public class GameplayMenuTests : TestScene
 		Hit();
 		Assert.False(In<UISprite>("life3/life3on").enabled);
 		Assert.True(In<UISprite>("life3/life3off").enabled);
+		puc.boost3Sec();	// the shield is over, still in the first five seconds
+		Host.Step();
+		Assert.Equal(3.5f, puc.turboSpeed);
 		Assert.Empty(Host.Exceptions);
 	}
 
