@@ -116,7 +116,7 @@ public class Fb_login : MonoBehaviour
 	IEnumerator UserInfo(WWW url)
 	{
 		yield return url;
-        if(!url.text.ToString().Contains("error"))
+        if(url.error == null && !url.text.ToString().Contains("error"))
 		{
 			IDictionary search = (IDictionary)Json.Deserialize(url.text);
 			IList data = (IList)search["data"];

@@ -178,7 +178,7 @@ public class Gameover_script : MonoBehaviour
 
         yield return url;
 
-        if (!url.text.ToString().Contains("error"))
+        if (url.error == null && !url.text.ToString().Contains("error"))
         {
 
             IDictionary search = (IDictionary)MiniJSON.Json.Deserialize(url.text);
@@ -228,7 +228,7 @@ public class Gameover_script : MonoBehaviour
 
         yield return url;
         Debug.Log("gameoverf" + url.text);
-        if (!url.text.ToString().Contains("error"))
+        if (url.error == null && !url.text.ToString().Contains("error"))
         {
 
             IDictionary search = (IDictionary)MiniJSON.Json.Deserialize(url.text);
@@ -274,7 +274,7 @@ public class Gameover_script : MonoBehaviour
     {
         yield return url;
         Debug.Log("gameoverf" + url.text);
-        if (!url.text.ToString().Contains("error"))
+        if (url.error == null && !url.text.ToString().Contains("error"))
         {
 
             IDictionary search = (IDictionary)MiniJSON.Json.Deserialize(url.text);

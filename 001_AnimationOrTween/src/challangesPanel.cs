@@ -124,8 +124,9 @@ public class challangesPanel : MonoBehaviour
 		timeout = true;
 		Debug.Log("User Id : " + FB.UserId);
 		Debug.Log("challange panel" + url.text);
-		// A reply with "error" anywhere in its text is treated as having no registered friends.
-		if (!url.text.ToString().Contains("error") && showData)
+		// A failed request, or a reply with "error" anywhere in its text, is treated as having no
+		// registered friends.
+		if (url.error == null && !url.text.ToString().Contains("error") && showData)
 		{
 			UIGrid lastposition = grid.GetComponent<UIGrid>();
 			IDictionary search = (IDictionary)MiniJSON.Json.Deserialize(url.text);

@@ -94,13 +94,14 @@ public class leaderBoardClassic : MonoBehaviour {
 	IEnumerator leaderbordData(WWW url){
 		// If no response has arrived after 12 seconds, popupInternet shows the network error and
 		// sets showData to false, so a later response is not drawn. The timeout flag is shared
-		// with globalLeaderbordData, so whichever response arrives first stops this popup too.
+		// with globalLeaderbordData, so whichever response arrives first stops this popup too; a
+		// failed request is no response.
 		Invoke("popupInternet",12);
 
 		globalLeaderboardFriends.Clear();
 		yield return url;
-		timeout = true;
-		if(url.text != "error" && showData) {
+		if(url.error == null) timeout = true;
+		if(url.error == null && url.text != "error" && showData) {
 			
 			UIGrid lastposition = grid.GetComponent<UIGrid>();
 			IDictionary search = (IDictionary)Json.Deserialize(url.text);
@@ -174,10 +175,10 @@ public class leaderBoardClassic : MonoBehaviour {
 		globalLeaderboardFriends.Clear();
 		fbFriends.Clear();
 		yield return url;
-		timeout = true;
+		if(url.error == null) timeout = true;
 		// Any body containing "error" is rejected here, whereas leaderbordData only rejects a body
 		// that is exactly "error".
-		if(!url.text.ToString().Contains("error") && showData) {
+		if(url.error == null && !url.text.ToString().Contains("error") && showData) {
 			IDictionary search = (IDictionary)Json.Deserialize(url.text);
 			Debug.Log (url.text);
 			IList data = (IList)search["data"];

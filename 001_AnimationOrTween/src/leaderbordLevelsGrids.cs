@@ -85,11 +85,11 @@ public class leaderbordLevelsGrids : MonoBehaviour {
 		globalLeaderboardFriends.Clear();
 		yield return url;
 		// timeout is shared with globalLeaderbordData, so the first response to arrive from either
-		// request stops both pending popups.
-		timeout=true;
+		// request stops both pending popups; a failed request is no response.
+		if(url.error == null) timeout=true;
 		// Only a body that is exactly "error" is rejected here, while the global request rejects
 		// any body containing "error".
-		if(url.text != "error" && showData) {
+		if(url.error == null && url.text != "error" && showData) {
 			UIGrid lastposition = grid.GetComponent <UIGrid> ();
 			IDictionary search = (IDictionary)MiniJSON.Json.Deserialize(url.text);
 			Debug.Log (url.text);
@@ -155,9 +155,9 @@ public class leaderbordLevelsGrids : MonoBehaviour {
 		// Same watchdog as the friends request, with a 10 second limit.
 		Invoke("popupInternet",10);
 		yield return url;
-		timeout=true;
+		if(url.error == null) timeout=true;
 		Debug.Log (url.text);
-		if(!url.text.ToString().Contains("error") && showData) {
+		if(url.error == null && !url.text.ToString().Contains("error") && showData) {
 			IDictionary search = (IDictionary)MiniJSON.Json.Deserialize(url.text);
 			Debug.Log (url.text);
 			IList data = (IList)search["data"];

@@ -96,8 +96,8 @@ public class challangesCompleted
 		Invoke("popupInternet",12);
 		challengFriends.Clear();
 		yield return url;
-		timeout = true;
-		if(url.text != "error" && showData) {
+		if(url.error == null) timeout = true;
+		if(url.error == null && url.text != "error" && showData) {
 			UIGrid lastposition = grid.GetComponent <UIGrid> ();
 			// A body that is not a JSON object with a "data" list throws here and ends the
 			// coroutine.
@@ -255,8 +255,8 @@ public class challangesCompleted
 	}
 
 	/// <summary>
-	/// Shows the popup only while no response has arrived, and stops any later response from being
-	/// drawn.
+	/// Shows the popup only while no response has arrived (a failed request is none), and stops any
+	/// later response from being drawn.
 	/// </summary>
 	void popupInternet(){
 		if (!timeout) {

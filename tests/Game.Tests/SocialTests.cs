@@ -1,7 +1,10 @@
 using System;
 using System.Diagnostics;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
 using System.Threading;
+using System.Threading.Tasks;
 using UnityEngine;
 using Xunit;
 using Object = UnityEngine.Object;
@@ -254,6 +257,38 @@ public class SocialTests : TestScene, IClassFixture<ServerFixture>
 		Host.Step();
 		Assert.Contains(beaten, Host.Logs);
 		Assert.Equal(0, myChallangePlayer.mychallangeCheck);
+	}
+
+	// A server that takes each connection and drops it: the socket checks pass, every request fails with an empty body.
+	[Fact]
+	public void AFailedLeaderboardOrChallengesRequestShowsTheNetworkPopup()
+	{
+		var dropping = new TcpListener(IPAddress.Loopback, 0);
+		dropping.Start();
+		Task.Run(() => { while (true) dropping.AcceptTcpClient().Close(); });
+		Environment.SetEnvironmentVariable("GAME_SERVER", "127.0.0.1:" + ((IPEndPoint)dropping.LocalEndpoint).Port);
+		Environment.SetEnvironmentVariable("FB_USER", null);
+		FB.Login();
+		Row("popupInternet", "Label");
+		Make("Panel");
+		leaderBoardLevels.level = "1";
+		Make("topThreePlayers2(Clone)", typeof(leaderbordLevelsGrids));
+		RunUntil(() => Logged("WWW Error: "));
+		Host.Run(10.1f);
+		Assert.Equal("Network error Please try again later", Texts("Panel"));
+
+		Host.Reset();
+		Environment.SetEnvironmentVariable("FB_USER", "ann:Ann");
+		FB.Login();
+		Row("popupInternet", "Label");
+		Make("Panel");
+		MyChallengePrefabs();
+		Open("myChallanges_Pannel");
+		RunUntil(() => Logged("error :"));
+		Host.Run(12.1f);
+		Assert.Equal("Network error Please try again later", Texts("Panel"));
+		Assert.Empty(Host.Exceptions);
+		dropping.Stop();
 	}
 
 	[Fact]
