@@ -18,13 +18,13 @@ public class Obstacle_Generate : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 	
-		// The timer only loops back every 1.5 seconds.
+		// A cloud is spawned each time the timer loops back, every 1.5 seconds.
 		timerSphere += Time.deltaTime;
 		
 		if (timerSphere >= delay)
 		{
 			timerSphere = 0;
-			
+			SphereIns();
 		}
 
 

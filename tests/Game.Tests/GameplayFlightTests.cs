@@ -214,6 +214,16 @@ public class GameplayFlightTests : TestScene
 		Assert.Empty(Host.Exceptions);
 	}
 
+	[Fact]
+	public void EnemyCloudsComeEveryOneAndAHalfSeconds()
+	{
+		var cam = Make("Camera", typeof(Camera));
+		Make("Clouds", typeof(Obstacle_Generate));
+		Host.Run(3.2f);
+		Assert.Equal(2, cam.transform.GetComponentsInChildren<Transform>().Count(t => t.name == "EnemyCloud"));
+		Assert.Empty(Host.Exceptions);
+	}
+
 	// ---- job 3: endless hills ----
 	[Theory, InlineData(typeof(Generator)), InlineData(typeof(Encoding1))]
 	public void HillsChainEndToEndAndLeaveOffScreen(Type generator)
