@@ -17,8 +17,11 @@ public class StartFlurrysession : MonoBehaviour {
 	
 	}
 
-    void OnApplicationPause()
+    void OnApplicationPause(bool pauseStatus)
     {
-        FlurryAgent.Instance.onEndSession();    
+        if (pauseStatus)
+            FlurryAgent.Instance.onEndSession();
+        else
+            FlurryAgent.Instance.onStartSession(flurryANDROID);
     }
 }

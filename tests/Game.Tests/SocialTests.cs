@@ -363,10 +363,11 @@ public class SocialTests : TestScene, IClassFixture<ServerFixture>
 		var session = Make("Session", typeof(StartFlurrysession));
 		Host.Step();
 		Host.SendApplicationPause(true);
+		Host.SendApplicationPause(false);	// back from the background: a new session
 		Object.Destroy(GameObject.Find("Main"));
 		Host.Step();
 		Assert.Contains("Flurry onStartSession YOUR_FLURRY_API_KEY", Host.Logs);
-		Assert.Contains("Flurry onStartSession YOUR_FLURRY_ANDROID_API_KEY", Host.Logs);
+		Assert.Equal(2, Host.Logs.Count(l => l == "Flurry onStartSession YOUR_FLURRY_ANDROID_API_KEY"));
 		Assert.Equal(2, Host.Logs.Count(l => l == "Flurry onEndSession"));
 
 		Environment.SetEnvironmentVariable("FB_USER", null);
