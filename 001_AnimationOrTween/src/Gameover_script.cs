@@ -14,7 +14,7 @@ public class Gameover_script : MonoBehaviour
 
     ConnectivityTest internetCheck;
 
-    private string baseurl = "http://api.superjet.example/v1/";
+    private string baseurl = "https://api.superjet.example/v1/";
 
 
     ConnectivityTest _TEST = new ConnectivityTest();
