@@ -47,11 +47,11 @@ public class MovementIceBergs : MonoBehaviour {
 			}
 		}
 
-		if (fallOne) {
+		if (fallOne && spikes [1] != null) {
 
 			spikes [1].transform.position += Vector3.down*1.1f*Time.deltaTime;
 		}
-		if (fallTwo) {
+		if (fallTwo && spikes [3] != null) {
 			spikes [3].transform.position += Vector3.down*1.1f*Time.deltaTime;
 		}
 
