@@ -33,6 +33,7 @@ public class AlphaHandler : MonoBehaviour
 	public void StartEffect()
 	{
 			pm=(Player_Motion)FindObjectOfType(typeof(Player_Motion));
+		over=true;
 		StartCoroutine(waitToStop());
 	}
 	public void StopEffect()
@@ -43,7 +44,6 @@ public class AlphaHandler : MonoBehaviour
 		}
 			pm=(Player_Motion) FindObjectOfType(typeof(Player_Motion));
 		pm.resetAfterHit();
-		over=true;
 		Debug.Log("kitni baar chala");
 	}
 	
@@ -63,7 +63,7 @@ public class AlphaHandler : MonoBehaviour
 			}
 			if(time>1.15f)
 			{
-				// Cleared before StopEffect so this loop exits; StopEffect sets it back to true
+				// Cleared before StopEffect so this loop exits; StartEffect sets it back to true
 				// for the next hit.
 				over=false;
 				StopEffect();

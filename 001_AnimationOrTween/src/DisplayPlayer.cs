@@ -77,10 +77,12 @@ public class DisplayPlayer : MonoBehaviour {
                 {
                     RefCurrentHelmet.SetActive(true);
                     // Offsets differ per character because each portrait places the head
-                    // differently. If CurrentPlayer is 0 or out of range, no case matches and the
-                    // object is shown with whatever texture and position it already had.
+                    // differently. CurrentPlayer 0 shows the old man, as DisplayCharacter does. If
+                    // it is out of range, no case matches and the object is shown with whatever
+                    // texture and position it already had.
                     switch (PlayerPrefs.GetInt("CurrentPlayer"))
                     {
+                        case 0:
                         case 1:
                             // Values 1-3 are helmets and 4-6 are hats, all drawn in the same slot.
                             // Any other value keeps the current texture and position.
@@ -206,6 +208,7 @@ public class DisplayPlayer : MonoBehaviour {
                     // texture changes between them.
                     switch (PlayerPrefs.GetInt("CurrentPlayer"))    /* Player tyhpe 1 ; 2 or 3 for Old man, Young Man or Young Girl */
                     {
+                        case 0:
                         case 1:
                             switch (PlayerPrefs.GetInt("CurrentGoggle"))
                             {

@@ -157,7 +157,7 @@ public class IceObstacleGenerate : MonoBehaviour {
 				yVal = -225f;
 			}
 
-			_snowmanIns.transform.localPosition = new Vector3 (750f, icc.SnowPos.y - 250f, -100f);
+			_snowmanIns.transform.localPosition = new Vector3 (750f, icc.SnowPos.y + yVal, -100f);
 			
 			Destroy (_snowmanIns, 4.5f);
 			

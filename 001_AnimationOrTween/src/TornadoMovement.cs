@@ -40,7 +40,7 @@ public class TornadoMovement : MonoBehaviour {
 		
 		else if(timer > lifeTime[i])
 		{
-			renderer.material.mainTexture = tornado[i];
+			renderer.material.mainTexture = tornado[(i + 1) % 7];
 			timer = 0;
 			i++;
 		}

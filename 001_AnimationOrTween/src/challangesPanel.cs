@@ -220,6 +220,11 @@ public class challangesPanel : MonoBehaviour
 		IDictionary dict = (IDictionary)MiniJSON.Json.Deserialize(result.Text);
 		Debug.Log(result.Text);
 		IList l1 = (IList)dict["to"];
+		// A cancelled dialog sends no recipient list, so nobody was invited.
+		if (l1 == null)
+		{
+			return;
+		}
 		// "to" holds the recipients actually invited, and their count is added to the stored
 		// total.
 		PlayerPrefs.SetInt("invite", PlayerPrefs.GetInt("invite") + l1.Count);

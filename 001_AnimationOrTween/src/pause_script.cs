@@ -304,6 +304,7 @@ public class pause_script : MonoBehaviour {
         FlurryAgent.Instance.logEvent("Leaderboard Pressed From Pause");
         Player_Motion.classicLife = 3;
         Player_Motion.classicStartGame = false;
+        Player_Motion.transVal = 0;
         Player_Motion.level = 2;
         Player_Motion.waveIndex = 0;
         Player_Motion.speedLevelIndex = 0;
