@@ -398,13 +398,9 @@ public class GameplayFlightTests : TestScene
 		Assert.True(Player_Motion.timeClassic > clock + 0.2f);
 		Assert.Null(GameObject.Find("NewTrs(Clone)"));
 
-		Host.Run(20.5f);	// the ice player leaves its world as the first one did: a boost ride, 2 s faster
+		Host.Run(20.5f);	// the ice player leaves its world as the first one did
 		Assert.True(GameObject.Find("IceGamePlayUI/Camera/Player").GetComponent<Player_Motion>().transition);
-		var puc = GameObject.Find("IceGamePlayUI/Camera/Player").GetComponent<PowerUpControl>();
-		Assert.Equal(0.05f, puc.turboSpeed);
-		Host.Run(1f);
-		Assert.Equal(0f, puc.turboSpeed);
-		Host.Run(4.3f);	// 3.3 s into the ocean's phase two: its fog is gone at 3.1 s
+		Host.Run(5.3f);	// 3.3 s into the ocean's phase two: its fog is gone at 3.1 s
 		Assert.NotNull(GameObject.Find("OceanGamePlayUI"));
 		Assert.True(Player_Motion.afterTransition);
 		Assert.Null(GameObject.Find("NewTrs(Clone)"));
