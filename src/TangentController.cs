@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// One piece of the endless hill (prefab "Hill"), chained by Generator and Encoding1. Like the ice
+/// One piece of the endless hill (prefab "Hill"), chained by Generator and HillGenerator. Like the ice
 /// and volcano cave segments, it bends its skinned mesh at random between minCap and maxCap, bakes
 /// the shape into its collider, scrolls left and is destroyed once it has left the screen.
 /// </summary>

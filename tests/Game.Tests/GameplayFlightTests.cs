@@ -225,7 +225,7 @@ public class GameplayFlightTests : TestScene
 	}
 
 	// ---- job 3: endless hills ----
-	[Theory, InlineData(typeof(Generator)), InlineData(typeof(Encoding1))]
+	[Theory, InlineData(typeof(Generator)), InlineData(typeof(HillGenerator))]
 	public void HillsChainEndToEndAndLeaveOffScreen(Type generator)
 	{
 		Cave("Hill", typeof(TangentController), 10f);

@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public class Encoding1 : MonoBehaviour {
+public class HillGenerator : MonoBehaviour {
 
 	GameObject currentHill;
 	MeshCollider currentCollider;
