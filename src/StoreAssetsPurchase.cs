@@ -30,16 +30,16 @@ public class StoreAssetsPurchase : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// With i == 0 this logs the single key. With i &gt; 0 it logs key1..key(i) instead, so
+	/// With count == 0 this logs the single key. With count &gt; 0 it logs key1..key(count) instead, so
 	/// ("Level",7) logs Level1 through Level7. It only reads and logs; nothing is changed.
 	/// </summary>
-	void DisplayChangedValue(string keyValue,int i)
+	void DisplayChangedValue(string keyValue,int count)
 	{
-		if(i == 0)
+		if(count == 0)
 			Debug.Log("The Value of "+keyValue+" is "+PlayerPrefs.GetInt(keyValue));
 		else
 		{
-			for(int j = 0;j<i;j++)
+			for(int j = 0;j<count;j++)
 			{
 				Debug.Log("The Value of "+keyValue+(j+1)+" is "+PlayerPrefs.GetInt(keyValue+(j+1)));
 			}
@@ -61,14 +61,14 @@ public class StoreAssetsPurchase : MonoBehaviour {
 	/// is equipped. Mode 2 is used when it is unequipped or after a buy-all. Any other value leaves
 	/// the button unchanged.
 	/// </summary>
-	void Equiped_Unequiped(string button,int i)
+	void Equiped_Unequiped(string button,int mode)
 	{
 
 		// Find must succeed and the button must carry both a child UISprite and a UIImageButton,
 		// or the calls below throw.
 		GameObject ButtonObject = GameObject.Find (button);
 
-		switch(i) 
+		switch(mode) 
 		{
 		case 1:
 			ButtonObject.GetComponentInChildren<UISprite>().spriteName="uebn";
@@ -843,14 +843,14 @@ public class StoreAssetsPurchase : MonoBehaviour {
 
 
 	/// <summary>
-	/// Same job for decorations. i uses the DisplayFlagAddOns numbering: 1 flags, 3 stars, 4
+	/// Same job for decorations. category uses the DisplayFlagAddOns numbering: 1 flags, 3 stars, 4
 	/// stripes, 5 thunders. Colours (2) are handled by SetColorBuyAllButton.
 	/// </summary>
-	void SetAddOnsBuyAllButton(int i)
+	void SetAddOnsBuyAllButton(int category)
 	{
 		if(StoreAirCraftMenu.AirBuyAllButton.activeInHierarchy)
 		{
-			if(i == 1)
+			if(category == 1)
 			{
 				// 0 owned→125 and 1 owned→75, matching the prices used in PurchaseAllAddOns.
 				switch(StoreDataControl.StoreDataNumberFlags)
@@ -865,7 +865,7 @@ public class StoreAssetsPurchase : MonoBehaviour {
 					break;
 				}
 			}
-			else if(i ==3)
+			else if(category ==3)
 			{
 				switch(StoreDataControl.StoreDataNumberStars)
 				{
@@ -879,7 +879,7 @@ public class StoreAssetsPurchase : MonoBehaviour {
 					break;
 				}
 			}
-			else if(i ==4)
+			else if(category ==4)
 			{
 				switch(StoreDataControl.StoreDataNumberStripes)
 				{
@@ -893,7 +893,7 @@ public class StoreAssetsPurchase : MonoBehaviour {
 					break;
 				}
 			}
-			else if(i == 5)
+			else if(category == 5)
 			{
 				switch(StoreDataControl.StoreDataNumberThunders)
 				{
@@ -2489,11 +2489,11 @@ public class StoreAssetsPurchase : MonoBehaviour {
 	/// Keeps the pilot buy-all label at the price BuyAllPilot charges: 0 owned→125, 1 owned→75.
 	/// Other counts leave it unchanged.
 	/// </summary>
-	void SetPilotBuyAllButton(int i)
+	void SetPilotBuyAllButton(int category)
 	{
 		if(StorePilotSubMenu.BuyAllButton.activeInHierarchy)
 		{
-			if(i==1)
+			if(category==1)
 			{
 				switch(StoreDataControl.StoreDataNumberHelmets)
 				{
@@ -2507,7 +2507,7 @@ public class StoreAssetsPurchase : MonoBehaviour {
 					break;
 				}
 			}
-			else if(i==2)
+			else if(category==2)
 			{
 				switch(StoreDataControl.StoreDataNumberGoggles)
 				{
@@ -2521,7 +2521,7 @@ public class StoreAssetsPurchase : MonoBehaviour {
 					break;
 				}
 			}
-			else if(i==3)
+			else if(category==3)
 			{
 				switch(StoreDataControl.StoreDataNumberHats)
 				{
