@@ -29,12 +29,12 @@ public class Ice_MiddleLayerMove : MonoBehaviour
 				if (puc.turboSpeed <= 0f) {
 			Debug.Log ("im not in turbo");
 						if (this.transform.localPosition.x < -1400f) {
-								GameObject xx = Instantiate (Resources.Load ("Middle_mountains1")) as GameObject;		
-								xx.transform.parent = GameObject.Find ("IceGamePlayUI/Camera").transform;
-								xx.transform.localPosition = new Vector3 (gameObject.transform.localPosition.x + 2699f, 80f, 72f);										
-								xx.transform.localScale = new Vector3 (2.7f, 2.7f, 2.7f);
-								xx.transform.eulerAngles = new Vector3 (90f, 180f, 0f);
-								xx.name = "Middle_mountains";
+								GameObject layer = Instantiate (Resources.Load ("Middle_mountains1")) as GameObject;		
+								layer.transform.parent = GameObject.Find ("IceGamePlayUI/Camera").transform;
+								layer.transform.localPosition = new Vector3 (gameObject.transform.localPosition.x + 2699f, 80f, 72f);										
+								layer.transform.localScale = new Vector3 (2.7f, 2.7f, 2.7f);
+								layer.transform.eulerAngles = new Vector3 (90f, 180f, 0f);
+								layer.name = "Middle_mountains";
 								Destroy (gameObject); 
 						}
 				}
@@ -42,13 +42,13 @@ public class Ice_MiddleLayerMove : MonoBehaviour
 				if (puc.turboSpeed > 0f) {
 			Debug.Log ("im here in turbo");
 						if (this.transform.localPosition.x < -1400f) {
-								GameObject xx = Instantiate (Resources.Load ("Middle_mountains1")) as GameObject;
+								GameObject layer = Instantiate (Resources.Load ("Middle_mountains1")) as GameObject;
 	
-								xx.transform.parent = GameObject.Find ("IceGamePlayUI/Camera").transform;
-								xx.transform.localPosition = new Vector3 (gameObject.transform.localPosition.x + 2699f, 80f, 72f);												
-								xx.transform.localScale = new Vector3 (2.7f, 2.7f, 2.7f);
-								xx.transform.eulerAngles = new Vector3 (90f, 180f, 0f);
-								xx.name = "Middle_mountains";
+								layer.transform.parent = GameObject.Find ("IceGamePlayUI/Camera").transform;
+								layer.transform.localPosition = new Vector3 (gameObject.transform.localPosition.x + 2699f, 80f, 72f);												
+								layer.transform.localScale = new Vector3 (2.7f, 2.7f, 2.7f);
+								layer.transform.eulerAngles = new Vector3 (90f, 180f, 0f);
+								layer.name = "Middle_mountains";
 								Destroy (gameObject); 
 						}
 				}

@@ -21,13 +21,13 @@ public class Ice_SkyLayerMove : MonoBehaviour
 				}
 				Vector3 viewPos = GameObject.Find ("Camera").camera.WorldToScreenPoint (this.transform.position);
 				if (this.transform.localPosition.x < -1400f) {
-						GameObject xx = Instantiate (Resources.Load ("Ic_Background1")) as GameObject;
-						xx.transform.parent = GameObject.Find ("IceGamePlayUI/Camera").transform;
-						xx.transform.localPosition = new Vector3 (gameObject.transform.localPosition.x + 2699f, 205f, 110f);						
+						GameObject layer = Instantiate (Resources.Load ("Ic_Background1")) as GameObject;
+						layer.transform.parent = GameObject.Find ("IceGamePlayUI/Camera").transform;
+						layer.transform.localPosition = new Vector3 (gameObject.transform.localPosition.x + 2699f, 205f, 110f);						
 						
-						xx.transform.localScale = new Vector3 (2.7f, 2.7f, 2.7f);
-						xx.transform.eulerAngles = new Vector3 (90f, 180f, 0f);
-						xx.name = "IceBackground";
+						layer.transform.localScale = new Vector3 (2.7f, 2.7f, 2.7f);
+						layer.transform.eulerAngles = new Vector3 (90f, 180f, 0f);
+						layer.name = "IceBackground";
 							Destroy (gameObject); 
 				}
 		}

@@ -26,13 +26,13 @@ public class Ice_TopLayerMove : MonoBehaviour
 						Vector3 viewPos = GameObject.Find ("Camera").camera.WorldToScreenPoint (this.transform.position);
 		
 						if (this.transform.localPosition.x < -1400f) {
-								GameObject xx = Instantiate (Resources.Load ("Ic_Top_layer1")) as GameObject;	
-								xx.transform.parent = GameObject.Find ("IceGamePlayUI/Camera").transform;
-								xx.transform.localPosition = new Vector3 (gameObject.transform.localPosition.x + 2699f, 320f, 0f);						
+								GameObject layer = Instantiate (Resources.Load ("Ic_Top_layer1")) as GameObject;	
+								layer.transform.parent = GameObject.Find ("IceGamePlayUI/Camera").transform;
+								layer.transform.localPosition = new Vector3 (gameObject.transform.localPosition.x + 2699f, 320f, 0f);						
 		
-								xx.transform.localScale = new Vector3 (1f, 1f, 1f);
-								xx.transform.eulerAngles = new Vector3 (0f, 0f, 0f);
-								xx.name = "IceTopLayer";
+								layer.transform.localScale = new Vector3 (1f, 1f, 1f);
+								layer.transform.eulerAngles = new Vector3 (0f, 0f, 0f);
+								layer.name = "IceTopLayer";
 								Destroy (gameObject); 
 						}
 				}

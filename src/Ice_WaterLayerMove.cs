@@ -31,13 +31,13 @@ public class Ice_WaterLayerMove : MonoBehaviour
 				}
 				Vector3 viewPos = GameObject.Find ("Camera").camera.WorldToScreenPoint (this.transform.position);
 						if (this.transform.localPosition.x < -1400f) {				
-								GameObject xx = Instantiate (Resources.Load ("Ic_Water1")) as GameObject;		
-								xx.transform.parent = GameObject.Find ("IceGamePlayUI/Camera/WaterMove").transform;
-								xx.transform.localPosition = new Vector3 (gameObject.transform.localPosition.x + 2700f, -215f, 41f);									
+								GameObject layer = Instantiate (Resources.Load ("Ic_Water1")) as GameObject;		
+								layer.transform.parent = GameObject.Find ("IceGamePlayUI/Camera/WaterMove").transform;
+								layer.transform.localPosition = new Vector3 (gameObject.transform.localPosition.x + 2700f, -215f, 41f);									
 		
-								xx.transform.localScale = new Vector3 (2.7f, 2.7f, 2f);
-								xx.transform.eulerAngles = new Vector3 (90f, 180f, 0f);
-								xx.name = "IceWaterLayer";
+								layer.transform.localScale = new Vector3 (2.7f, 2.7f, 2f);
+								layer.transform.eulerAngles = new Vector3 (90f, 180f, 0f);
+								layer.name = "IceWaterLayer";
 								Destroy (gameObject); 
 						}
 }

@@ -31,12 +31,12 @@ public class Vol_PillerLayerMove : MonoBehaviour {
 		// respawns at 1698, which keeps the strip continuous.
 		if(transform.localPosition.x<-1200f)
 		{
-			GameObject obj= Instantiate(Resources.Load("Vo_Pillers1")) as GameObject;
-			obj.transform.parent=GameObject.Find("VolcanoGamePlayUI/Camera").transform;
-			obj.transform.localPosition=new Vector3(gameObject.transform.localPosition.x+2899f,55,-1);
-			obj.transform.localScale=new Vector3(2,2,2);
-			obj.transform.eulerAngles=new Vector3(90,180,0);
-			obj.transform.name="VolcanoPillers";			
+			GameObject layer= Instantiate(Resources.Load("Vo_Pillers1")) as GameObject;
+			layer.transform.parent=GameObject.Find("VolcanoGamePlayUI/Camera").transform;
+			layer.transform.localPosition=new Vector3(gameObject.transform.localPosition.x+2899f,55,-1);
+			layer.transform.localScale=new Vector3(2,2,2);
+			layer.transform.eulerAngles=new Vector3(90,180,0);
+			layer.transform.name="VolcanoPillers";			
 			
 			Destroy(gameObject);
 		}

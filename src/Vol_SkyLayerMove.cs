@@ -25,14 +25,14 @@ public class Vol_SkyLayerMove : MonoBehaviour {
 		
 		if(transform.localPosition.x<-1200f)
 		{
-			GameObject obj= Instantiate(Resources.Load("Vo_Background1")) as GameObject;
-			obj.transform.parent=GameObject.Find("VolcanoGamePlayUI/Camera").transform;
+			GameObject layer= Instantiate(Resources.Load("Vo_Background1")) as GameObject;
+			layer.transform.parent=GameObject.Find("VolcanoGamePlayUI/Camera").transform;
 			// The respawn offset of 2899 matches the other layers, so every layer repeats over the
 			// same distance; y and z are kept at 0.
-			obj.transform.localPosition=new Vector3(gameObject.transform.localPosition.x+2899f,0,0);
-			obj.transform.localScale=new Vector3(2,2,2);
-			obj.transform.eulerAngles=new Vector3(90,180,0);
-			obj.transform.name="VolcanoBackground";			
+			layer.transform.localPosition=new Vector3(gameObject.transform.localPosition.x+2899f,0,0);
+			layer.transform.localScale=new Vector3(2,2,2);
+			layer.transform.eulerAngles=new Vector3(90,180,0);
+			layer.transform.name="VolcanoBackground";			
 			
 			Destroy(gameObject);
 		}

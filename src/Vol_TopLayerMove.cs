@@ -24,14 +24,14 @@ public class Vol_TopLayerMove : MonoBehaviour {
 		Vector3 screenPos = GameObject.Find("Camera").camera.WorldToScreenPoint(transform.position);
 		if(transform.localPosition.x<-1200f)
 		{
-			GameObject obj= Instantiate(Resources.Load("Vo_Top_bar1")) as GameObject;
-			obj.transform.parent=GameObject.Find("VolcanoGamePlayUI/Camera").transform;
+			GameObject layer= Instantiate(Resources.Load("Vo_Top_bar1")) as GameObject;
+			layer.transform.parent=GameObject.Find("VolcanoGamePlayUI/Camera").transform;
 			// The respawn keeps y at 320 and z at -10, so the bar stays in front of the other
 			// layers; the clone is named "VolcanoPillers".
-			obj.transform.localPosition=new Vector3(gameObject.transform.localPosition.x+2899f,320,-10);
-			obj.transform.localScale=new Vector3(2,2,2);
-			obj.transform.eulerAngles=new Vector3(90,180,0);
-			obj.transform.name="VolcanoPillers";			
+			layer.transform.localPosition=new Vector3(gameObject.transform.localPosition.x+2899f,320,-10);
+			layer.transform.localScale=new Vector3(2,2,2);
+			layer.transform.eulerAngles=new Vector3(90,180,0);
+			layer.transform.name="VolcanoPillers";			
 			
 			Destroy(gameObject);
 		}

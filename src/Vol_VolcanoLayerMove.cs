@@ -26,14 +26,14 @@ public class Vol_VolcanoLayerMove : MonoBehaviour {
 		
 		if(transform.localPosition.x<-1200f)
 		{
-			GameObject obj= Instantiate(Resources.Load("Volcano")) as GameObject;
-			obj.transform.parent=GameObject.Find("VolcanoGamePlayUI/Camera").transform;
-			obj.transform.localPosition=new Vector3(gameObject.transform.localPosition.x+2899f,1,0);
+			GameObject layer= Instantiate(Resources.Load("Volcano")) as GameObject;
+			layer.transform.parent=GameObject.Find("VolcanoGamePlayUI/Camera").transform;
+			layer.transform.localPosition=new Vector3(gameObject.transform.localPosition.x+2899f,1,0);
 			// Scale 4 differs from the other layers' 2, and the replacement must match the
 			// prefab's size.
-			obj.transform.localScale=new Vector3(4,4,4);
-			obj.transform.eulerAngles=new Vector3(90,180,0);
-			obj.transform.name="Volcano";			
+			layer.transform.localScale=new Vector3(4,4,4);
+			layer.transform.eulerAngles=new Vector3(90,180,0);
+			layer.transform.name="Volcano";			
 			
 			Destroy(gameObject);
 		}
