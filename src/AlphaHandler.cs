@@ -9,7 +9,7 @@ public class AlphaHandler : MonoBehaviour
 {
 	UITexture[] tex;
 	Player_Motion pm;
-	bool over = true;
+	bool flashing = true;
 	// Use this for initialization
 	void Start () 
 	{
@@ -33,7 +33,7 @@ public class AlphaHandler : MonoBehaviour
 	public void StartEffect()
 	{
 			pm=(Player_Motion)FindObjectOfType(typeof(Player_Motion));
-		over=true;
+		flashing=true;
 		StartCoroutine(waitToStop());
 	}
 	public void StopEffect()
@@ -52,9 +52,9 @@ public class AlphaHandler : MonoBehaviour
 	{
 		
 		float time = 0.0f;
-		// Each call starts its own loop; the first to pass 1.15 seconds clears over, which also
+		// Each call starts its own loop; the first to pass 1.15 seconds clears flashing, which also
 		// ends every other loop on its next frame.
-		while(over)
+		while(flashing)
 		{
 			time+=Time.deltaTime;
 			for(int i=0;i<tex.Length;i++)
@@ -65,7 +65,7 @@ public class AlphaHandler : MonoBehaviour
 			{
 				// Cleared before StopEffect so this loop exits; StartEffect sets it back to true
 				// for the next hit.
-				over=false;
+				flashing=false;
 				StopEffect();
 				yield break;
 			}
