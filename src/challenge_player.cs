@@ -28,20 +28,20 @@ public class challenge_player : MonoBehaviour
 		Debug.Log("check count" + count);
 		if (count > 1)
 		{
-			int newVal;
-			// A name that does not parse leaves newVal at 0, which selects the first friend.
-			int.TryParse(base.name, out newVal);
+			int index;
+			// A name that does not parse leaves index at 0, which selects the first friend.
+			int.TryParse(base.name, out index);
 			Debug.Log("parent" + base.name);
-			friendId = data.registeredFriends[newVal].friendUserID;
+			friendId = data.registeredFriends[index].friendUserID;
 			Debug.Log("checking id friend" + friendId);
 			GameObject.Find("startChallange_button").GetComponent<BoxCollider>().enabled = true;
-			GameObject gameObject = GameObject.Find("startChallange_button");
-			startButtonImage = gameObject.GetComponent<UIImageButton>();
+			GameObject startButton = GameObject.Find("startChallange_button");
+			startButtonImage = startButton.GetComponent<UIImageButton>();
 			startButtonImage.normalSprite = "start_challenge_on";
 			startButtonImage.hoverSprite = "start_challenge_off";
 			startButtonImage.disabledSprite = "start_challenge_off";
 			startButtonImage.pressedSprite = "start_challenge_off";
-			gameObject.GetComponentInChildren<UISprite>().spriteName = "start_challenge_on";
+			startButton.GetComponentInChildren<UISprite>().spriteName = "start_challenge_on";
 		}
 	}
 }
