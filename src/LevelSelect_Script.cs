@@ -33,17 +33,17 @@ public class LevelSelect_Script : MonoBehaviour {
 	/// <summary>
 	/// The Ice and Volcano generators make their scenery roots ("parent", "parent1") themselves.
 	/// </summary>
-	void Play(int n)
+	void Play(int level)
 	{
-		if (PlayerPrefs.GetInt("LastLevel") < n)
+		if (PlayerPrefs.GetInt("LastLevel") < level)
 		{
-			Debug.Log("Level " + n + " is locked");
+			Debug.Log("Level " + level + " is locked");
 			return;
 		}
 		homeScreenScript.NewRun();
-		levelNum = n;
+		levelNum = level;
 		Destroy(GameObject.Find("HomeScreenUI"));
-		GameObject go = Instantiate(Resources.Load(worlds[n - 1]), Vector3.zero, Quaternion.identity) as GameObject;
-		go.transform.name = worlds[n - 1];
+		GameObject go = Instantiate(Resources.Load(worlds[level - 1]), Vector3.zero, Quaternion.identity) as GameObject;
+		go.transform.name = worlds[level - 1];
 	}
 }

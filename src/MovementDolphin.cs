@@ -15,8 +15,8 @@ public class MovementDolphin : MonoBehaviour {
 		pm = FindObjectOfType (typeof(Player_Motion)) as Player_Motion;
 		puc = FindObjectOfType (typeof(PowerUpControl)) as PowerUpControl;
 		// Range 0 to 2, so the -120 start angle has a one in three chance.
-		int rand_cake = Random.Range (0,3);
-		if (rand_cake == 0) {
+		int angleChoice = Random.Range (0,3);
+		if (angleChoice == 0) {
 			IntAngle = -120;
 		} else {
 			IntAngle = -150;

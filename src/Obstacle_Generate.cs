@@ -31,16 +31,16 @@ public class Obstacle_Generate : MonoBehaviour {
 	}
 
 	void SphereIns(){
-		GameObject q = NGUITools.AddChild (GameObject.Find ("Camera"), Resources.Load<GameObject>("enemyCloud"));;
-		q.transform.localPosition= new Vector3(UnityEngine.Random.Range(655f,705f),UnityEngine.Random.Range(76.9f,324.58f),0);
+		GameObject cloud = NGUITools.AddChild (GameObject.Find ("Camera"), Resources.Load<GameObject>("enemyCloud"));;
+		cloud.transform.localPosition= new Vector3(UnityEngine.Random.Range(655f,705f),UnityEngine.Random.Range(76.9f,324.58f),0);
 		if (Player_Motion.atop) {
-			q.transform.localPosition = new Vector3(UnityEngine.Random.Range(610f,670f),(324.58f),100);
+			cloud.transform.localPosition = new Vector3(UnityEngine.Random.Range(610f,670f),(324.58f),100);
 			Player_Motion.atop = false;
 		}
-		q.name = "EnemyCloud";
+		cloud.name = "EnemyCloud";
 
 		// Clouds are destroyed after 5 seconds whatever their position.
-		Destroy(q, 5);
+		Destroy(cloud, 5);
 	}
 
 	public void pauseBtnPressed() {

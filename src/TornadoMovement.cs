@@ -23,7 +23,7 @@ public class TornadoMovement : MonoBehaviour {
 
 
 	float timer;
-	int i;
+	int frame;
 	void Update () 
 	{
 		///tornado movement
@@ -34,20 +34,20 @@ public class TornadoMovement : MonoBehaviour {
 
 		
 		///multiple sprite animation
-		if(timer<= lifeTime[i]){
+		if(timer<= lifeTime[frame]){
 			timer += Time.deltaTime;
 		}
 		
-		else if(timer > lifeTime[i])
+		else if(timer > lifeTime[frame])
 		{
-			renderer.material.mainTexture = tornado[(i + 1) % 7];
+			renderer.material.mainTexture = tornado[(frame + 1) % 7];
 			timer = 0;
-			i++;
+			frame++;
 		}
 		
 		// Wraps after the seventh frame, so the animation loops over indices 0 to 6.
-		if(i == 7){
-			i = 0;
+		if(frame == 7){
+			frame = 0;
 		}
 
 	}
