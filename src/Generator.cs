@@ -41,7 +41,6 @@ public class Generator : MonoBehaviour {
 
     private GameObject GenerateHill(Vector3 pos) {
         Quaternion rotation = Quaternion.Euler(new Vector3(0, 180, 0));
-        GameObject Hill = Instantiate(Resources.Load("Hill") as GameObject, pos, rotation) as GameObject;
-        return Hill;
+        return Instantiate(Resources.Load("Hill") as GameObject, pos, rotation) as GameObject;
     }
  }

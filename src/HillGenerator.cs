@@ -46,7 +46,6 @@ public class HillGenerator : MonoBehaviour {
 
 	GameObject GenerateHill(Vector3 pos){
 		Quaternion rot = Quaternion.Euler(new Vector3 (0,180,0));
-		GameObject generated = Instantiate(Resources.Load("Hill") as GameObject, pos, rot) as GameObject;
-		return generated;
+		return Instantiate(Resources.Load("Hill") as GameObject, pos, rot) as GameObject;
 	}
 }

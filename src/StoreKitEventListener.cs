@@ -32,8 +32,7 @@ public class StoreKitEventListener : MonoBehaviour
 	{
 		// Removes only the first object named "popup(Clone)" that Find returns, which may be a
 		// result pop-up.
-		GameObject popup = GameObject.Find("popup(Clone)");
-		Destroy (popup);
+		Destroy (GameObject.Find("popup(Clone)"));
 	}
 	
 	
