@@ -45,7 +45,7 @@ public class Player_Motion : MonoBehaviour
     public float multiplier = 0.2f;
     public static int speedLevelIndex;
     StorePrototype sp;
-    GUIStyle go = new GUIStyle();
+    GUIStyle style = new GUIStyle();
     Vector3 viewPos;
     GameObject levelTrans;
     GameObject fog, fog1;
@@ -63,7 +63,7 @@ public class Player_Motion : MonoBehaviour
     private static bool RoundCleared;
     float gameOverDelay = 2.1f, timerX = 0, innerTimer = 0.0f;
     float gameOverTimer = 0;
-    float factor = 50f, factorX = -485f;
+    float slideY = 50f, slideX = -485f;
     float elevationAngle;
     float depressionAngle;
     PowerUpControl puc;
@@ -469,9 +469,9 @@ public class Player_Motion : MonoBehaviour
                 {
                     puc.turboSpeed = 0;
                 }
-                factor -= 2;
-                factorX += 2.5f;
-                this.gameObject.transform.localPosition = new Vector3(factorX, factor, transform.localPosition.z);
+                slideY -= 2;
+                slideX += 2.5f;
+                this.gameObject.transform.localPosition = new Vector3(slideX, slideY, transform.localPosition.z);
             }
             else if (gameOverTimer > gameOverDelay)
             {
