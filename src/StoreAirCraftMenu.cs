@@ -195,7 +195,7 @@ public class StoreAirCraftMenu : MonoBehaviour
 
                 // Lightning slot i reads StoreDataLightning[i + 3]. For example, Price1 reads [3]
                 // and Price3 reads [5].
-                int count7 = 3;
+                int lightningSlot = 3;
 
                 for (int i = 0; i < 3; i++)
                     {
@@ -203,7 +203,7 @@ public class StoreAirCraftMenu : MonoBehaviour
 
                         Debug.Log(go.name);
 
-                        if (StoreDataControl.StoreDataLightning[count7] == 1)
+                        if (StoreDataControl.StoreDataLightning[lightningSlot] == 1)
                         {
 
                             go.GetComponent<UITexture>().enabled = false;
@@ -217,7 +217,7 @@ public class StoreAirCraftMenu : MonoBehaviour
                             go.transform.FindChild("Label").GetComponent<UILabel>().enabled = true;
                             go.transform.FindChild("BuyStatus").GetComponent<UILabel>().enabled = false;
                         }
-                        count7 += 1;
+                        lightningSlot += 1;
 
                     }
                 break;
@@ -234,10 +234,10 @@ public class StoreAirCraftMenu : MonoBehaviour
     /// button is always activated, even for another value, which leaves its sprites as they were.
     /// Normal, hover and disabled share one sprite, so only pressing changes the look.
     /// </summary>
-    private void Equiped_UnEquiped(int i)
+    private void Equiped_UnEquiped(int state)
     {
         AirBuyButton.SetActive(true);
-        switch (i)
+        switch (state)
         {
             case 0:
                 AirBuyButton.GetComponentInChildren<UISprite>().spriteName="buy_button_on";
@@ -317,15 +317,15 @@ public class StoreAirCraftMenu : MonoBehaviour
     }
 
     /// <summary>
-    /// id is the path of the open category prefab, ending in a slash. Call it only after the prefab
+    /// path leads to the open category prefab and ends in a slash. Call it only after the prefab
     /// has been renamed. A fresh Instantiate is named "Flag(Clone)" and the like, so
     /// "…/Flag/BuyButton" would not be found and both fields would become null.
     /// </summary>
-    public void IniciateBuyButtons(string id)
+    public void IniciateBuyButtons(string path)
     {
         
-        AirBuyButton         = GameObject.Find(id + "BuyButton");
-        AirBuyAllButton      = GameObject.Find(id + "BuyAllButton");
+        AirBuyButton         = GameObject.Find(path + "BuyButton");
+        AirBuyAllButton      = GameObject.Find(path + "BuyAllButton");
     }
 
     private void Update()
@@ -338,11 +338,11 @@ public class StoreAirCraftMenu : MonoBehaviour
     /// count leaves the label as it was. Nothing changes while the bundle button is inactive, so
     /// set its visibility first.
     /// </summary>
-    private void SetBuyAllButton(int i)
+    private void SetBuyAllButton(int category)
     {
         if (AirBuyAllButton.activeInHierarchy)
         {
-            if (i == 1)
+            if (category == 1)
             {
                 
                 switch (StoreDataControl.StoreDataNumberFlags)
@@ -358,7 +358,7 @@ public class StoreAirCraftMenu : MonoBehaviour
                         break;
                 }
             }
-            else if (i == 3)
+            else if (category == 3)
             {
                 switch (StoreDataControl.StoreDataNumberStars)
                 {
@@ -373,7 +373,7 @@ public class StoreAirCraftMenu : MonoBehaviour
                         break;
                 }
             }
-            else if (i == 4)
+            else if (category == 4)
             {
                 switch (StoreDataControl.StoreDataNumberStripes)
                 {
@@ -388,7 +388,7 @@ public class StoreAirCraftMenu : MonoBehaviour
                         break;
                 }
             }
-            else if (i == 5)
+            else if (category == 5)
             {
                 switch (StoreDataControl.StoreDataNumberThunders)
                 {

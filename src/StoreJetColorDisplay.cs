@@ -173,10 +173,10 @@ public class StoreJetColorDisplay: MonoBehaviour {
 	/// equipped), and 2 means unequip (currently equipped). Any other value activates Buy but
 	/// leaves its sprites as they were.
 	/// </summary>
-	void Equiped_UnEquiped (int i)
+	void Equiped_UnEquiped (int state)
 	{
 		Buy.SetActive(true);
-		switch (i)
+		switch (state)
 		{
 			case 0:
 				Buy.GetComponentInChildren<UISprite>().spriteName="buy_button_on";

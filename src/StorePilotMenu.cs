@@ -187,11 +187,11 @@ public class StorePilotMenu : MonoBehaviour {
 	/// disabled states all get the same sprite, and only the pressed state differs. The last call
 	/// made during a refresh decides what the player sees.
 	/// </summary>
-	private void Equiped_UnEquiped(int i)
+	private void Equiped_UnEquiped(int state)
 	{
 		BuyButton.SetActive(true);
 
-				switch(i)
+				switch(state)
 				{
 				case 0 :
 					BuyButton.GetComponentInChildren<UISprite>().spriteName="buy_button_on";
@@ -243,9 +243,9 @@ public class StorePilotMenu : MonoBehaviour {
 	/// inactive in the hierarchy, so the tab functions must set its active state before
 	/// ChooseAssets calls this.
 	/// </summary>
-	private void SetBuyAllButton(int i)
+	private void SetBuyAllButton(int category)
 	{
-		if(i==1)
+		if(category==1)
 		{
 			if(BuyAllButton.activeInHierarchy)
 			{
@@ -263,7 +263,7 @@ public class StorePilotMenu : MonoBehaviour {
 			
 			}
 		}
-		else if(i==2)
+		else if(category==2)
 		{
 			if(BuyAllButton.activeInHierarchy)
 			{
@@ -281,7 +281,7 @@ public class StorePilotMenu : MonoBehaviour {
 				
 			}
 		}
-		else if(i==3)
+		else if(category==3)
 		{
 			if(BuyAllButton.activeInHierarchy)
 			{
