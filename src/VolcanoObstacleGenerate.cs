@@ -16,8 +16,8 @@ public class VolcanoObstacleGenerate : MonoBehaviour
     private float xVal;
     private float yVal1;
     private float yval2;
-    private float xVal1;
-    private float xVal2;
+    private float lava2Y;
+    private float rockHorY;
     public int rNum1;
     private GameObject[] _rock = new GameObject[2];
     private float destro = -3.5f;
@@ -227,9 +227,9 @@ public class VolcanoObstacleGenerate : MonoBehaviour
         // still reschedule themselves.
         if (GameObject.Find("VolcanoGamePlayUI/Camera") != null)
         {
-            GameObject obj = Instantiate(_lava) as GameObject;
-            obj.transform.name = "Lava";
-            obj.transform.parent = GameObject.Find("VolcanoGamePlayUI/Camera").transform;
+            GameObject lava = Instantiate(_lava) as GameObject;
+            lava.transform.name = "Lava";
+            lava.transform.parent = GameObject.Find("VolcanoGamePlayUI/Camera").transform;
 
             int rNum = Random.Range(1, 6);
             if (rNum == 1)
@@ -252,10 +252,10 @@ public class VolcanoObstacleGenerate : MonoBehaviour
             {
                 yval = -160;
             }
-            obj.transform.localPosition = new Vector3(600, yval, -100);
-            obj.transform.localScale = new Vector3(1.0f, 1.0f, 1.0f);
-            obj.transform.localEulerAngles = new Vector3(0, 180, 0);
-            Destroy(obj, 3.5f);
+            lava.transform.localPosition = new Vector3(600, yval, -100);
+            lava.transform.localScale = new Vector3(1.0f, 1.0f, 1.0f);
+            lava.transform.localEulerAngles = new Vector3(0, 180, 0);
+            Destroy(lava, 3.5f);
         }
     }//End of LavaIns   
 
@@ -263,9 +263,9 @@ public class VolcanoObstacleGenerate : MonoBehaviour
     {
         if (GameObject.Find("VolcanoGamePlayUI/Camera") != null)
         {
-            GameObject obj = Instantiate(_lava1) as GameObject;
-            obj.transform.name = "Lava1";
-            obj.transform.parent = GameObject.Find("VolcanoGamePlayUI/Camera").transform;
+            GameObject lava = Instantiate(_lava1) as GameObject;
+            lava.transform.name = "Lava1";
+            lava.transform.parent = GameObject.Find("VolcanoGamePlayUI/Camera").transform;
 
             int rNum = Random.Range(1, 6);
             if (rNum == 1)
@@ -288,11 +288,11 @@ public class VolcanoObstacleGenerate : MonoBehaviour
             {
                 yval2 = -280;
             }
-            obj.transform.localPosition = new Vector3(1000, yval2, -100);
-            obj.transform.localScale = new Vector3(1.5f, 1.5f, 1.5f);
-            obj.transform.localEulerAngles = new Vector3(0, 0, 0);
+            lava.transform.localPosition = new Vector3(1000, yval2, -100);
+            lava.transform.localScale = new Vector3(1.5f, 1.5f, 1.5f);
+            lava.transform.localEulerAngles = new Vector3(0, 0, 0);
 
-            Destroy(obj, 3.5f);
+            Destroy(lava, 3.5f);
         }
     }
 
@@ -309,25 +309,25 @@ public class VolcanoObstacleGenerate : MonoBehaviour
             int rNum = Random.Range(1, 6);
             if (rNum == 1)
             {
-                xVal1 = -155;
+                lava2Y = -155;
             }
             else if (rNum == 2)
             {
-                xVal1 = -165;
+                lava2Y = -165;
             }
             else if (rNum == 3)
             {
-                xVal1 = -175;
+                lava2Y = -175;
             }
             else if (rNum == 4)
             {
-                xVal1 = -185;
+                lava2Y = -185;
             }
             else
             {
-                xVal1 = -195;
+                lava2Y = -195;
             }
-            lava2.transform.localPosition = new Vector3(600, xVal1, -100);
+            lava2.transform.localPosition = new Vector3(600, lava2Y, -100);
             lava2.transform.localScale = new Vector3(1.5f, 1.5f, 1.5f);
             lava2.transform.localEulerAngles = new Vector3(0, 0, 0);
 
@@ -431,33 +431,33 @@ public class VolcanoObstacleGenerate : MonoBehaviour
             }
             if (rNum1 == 1)
             {
-                xVal2 = 250;
+                rockHorY = 250;
             }
             else if (rNum1 == 2)
             {
-                xVal2 = 280;
+                rockHorY = 280;
             }
             else if (rNum1 == 3)
             {
-                xVal2 = 210;
+                rockHorY = 210;
             }
             else if (rNum1 == 4)
             {
-                xVal2 = 140;
+                rockHorY = 140;
             }
             else if (rNum1 == 5)
             {
-                xVal2 = 70;
+                rockHorY = 70;
             }
             else if (rNum1 == 6)
             {
-                xVal2 = 0;
+                rockHorY = 0;
             }
             else
             {
-                xVal2 = 0;
+                rockHorY = 0;
             }
-            Rock.transform.localPosition = new Vector3(680, xVal2, -100);
+            Rock.transform.localPosition = new Vector3(680, rockHorY, -100);
         }
     }
 

@@ -322,15 +322,15 @@ public class bigMountainsScript : MonoBehaviour
     {
         if (GameObject.Find("GamePlayUI/Camera") != null)
         {
-            GameObject obj = Instantiate(Resources.Load("Tornado")) as GameObject;
-            obj.transform.parent = GameObject.Find("GamePlayUI/Camera").transform;
-            obj.transform.name = "Tornado";
+            GameObject tornado = Instantiate(Resources.Load("Tornado")) as GameObject;
+            tornado.transform.parent = GameObject.Find("GamePlayUI/Camera").transform;
+            tornado.transform.name = "Tornado";
             // With ints, Range(50, -20) has min greater than max, and Unity returns a value
             // between the two bounds.
-            obj.transform.localPosition = new Vector3(Random.Range(650, 700), Random.Range(50, -20), -100);
-            obj.transform.localScale = new Vector3(200, 400, 1);
-            obj.transform.eulerAngles = new Vector3(0, 0, 10);
-            Destroy(obj, 4.5f);
+            tornado.transform.localPosition = new Vector3(Random.Range(650, 700), Random.Range(50, -20), -100);
+            tornado.transform.localScale = new Vector3(200, 400, 1);
+            tornado.transform.eulerAngles = new Vector3(0, 0, 10);
+            Destroy(tornado, 4.5f);
         }
     }//End of Tornado Ins
 
