@@ -295,17 +295,17 @@ public class OceanObstacleGenerate : MonoBehaviour {
 	/// </summary>
 	void DolphinGroup() {
 		if(GameObject.Find ("OceanGamePlayUI/Camera") != null) {
-			GameObject dro1 = Instantiate(Resources.Load ("DolphinParent")) as GameObject;
-			dro1.transform.parent = GameObject.Find("OceanGamePlayUI/Camera").transform;
-			dro1.transform.name = "DolphinParent";
+			GameObject dol1 = Instantiate(Resources.Load ("DolphinParent")) as GameObject;
+			dol1.transform.parent = GameObject.Find("OceanGamePlayUI/Camera").transform;
+			dol1.transform.name = "DolphinParent";
 			
-			GameObject dro2 = Instantiate(Resources.Load ("DolphinParent")) as GameObject;
-			dro2.transform.parent = GameObject.Find("OceanGamePlayUI/Camera").transform;
-			dro2.transform.name = "DolphinParent";
+			GameObject dol2 = Instantiate(Resources.Load ("DolphinParent")) as GameObject;
+			dol2.transform.parent = GameObject.Find("OceanGamePlayUI/Camera").transform;
+			dol2.transform.name = "DolphinParent";
 			
 			
-			dro1.transform.localScale = new Vector3(1,1,1);
-			dro2.transform.localScale = new Vector3(1,1,1);
+			dol1.transform.localScale = new Vector3(1,1,1);
+			dol2.transform.localScale = new Vector3(1,1,1);
 			
 			
 			// Results 1 and 5 both give -150, so that height is twice as likely.
@@ -324,19 +324,19 @@ public class OceanObstacleGenerate : MonoBehaviour {
 			
 			int inc = Random.Range(0, 3);
 			if(inc == 0) {
-				dro1.transform.localPosition = new Vector3(421, yvalDphin - 30, -100);
-				dro2.transform.localPosition = new Vector3(381, yvalDphin, -100);
+				dol1.transform.localPosition = new Vector3(421, yvalDphin - 30, -100);
+				dol2.transform.localPosition = new Vector3(381, yvalDphin, -100);
 				Debug.Log(inc);
 			} else if(inc == 1) {
-				dro1.transform.localPosition = new Vector3(381, yvalDphin - 30, -100);
-				dro2.transform.localPosition = new Vector3(421,yvalDphin, -100);
+				dol1.transform.localPosition = new Vector3(381, yvalDphin - 30, -100);
+				dol2.transform.localPosition = new Vector3(421,yvalDphin, -100);
 				Debug.Log(inc);
 			}  else {
-				dro1.transform.localPosition = new Vector3(381,yvalDphin - 30,-100);
-				dro2.transform.localPosition = new Vector3(581,yvalDphin,-100);
+				dol1.transform.localPosition = new Vector3(381,yvalDphin - 30,-100);
+				dol2.transform.localPosition = new Vector3(581,yvalDphin,-100);
 			}
-			Destroy(dro1, 4.0f);
-			Destroy(dro2, 4.0f);
+			Destroy(dol1, 4.0f);
+			Destroy(dol2, 4.0f);
 		}
 	}
 	
@@ -390,14 +390,14 @@ public class OceanObstacleGenerate : MonoBehaviour {
 			dol3.transform.localScale = new Vector3(1, 1 ,1);
 			
 			
-			int yval = Random.Range(  1, 6);
-			if(yval == 1){
+			int val = Random.Range(  1, 6);
+			if(val == 1){
 				yvalDphin = -150;
-			} else if(yval == 2){
+			} else if(val == 2){
 				yvalDphin = -180;
-			} else if(yval == 3){
+			} else if(val == 3){
 				yvalDphin = -210;
-			} else if(yval == 4){
+			} else if(val == 4){
 				yvalDphin = -250;
 			} else {
 				yvalDphin = -150;
