@@ -467,7 +467,6 @@ public class VolcanoObstacleGenerate : MonoBehaviour
         Quaternion rot = Quaternion.Euler(new Vector3(0, 180f, 0));
         // Rotating 180 degrees about y mirrors the hill; the segment is left unparented and is
         // moved by its own scripts.
-        GameObject hill = Instantiate(Resources.Load("VolcanoMountain") as GameObject, pos, rot) as GameObject;
-        return hill;
+        return Instantiate(Resources.Load("VolcanoMountain") as GameObject, pos, rot) as GameObject;
     }
 }

@@ -326,9 +326,7 @@ public class pause_script : MonoBehaviour {
         GameObject go = Instantiate(Resources.Load("HomeScreenUI"), Vector3.zero, Quaternion.identity) as GameObject;
         go.transform.name = "HomeScreenUI";
         // This path lookup depends on the name given at the line above.
-        GameObject HomePanel = GameObject.Find("HomeScreenUI/Camera/HomePanel");
-
-        Destroy(HomePanel);
+        Destroy(GameObject.Find("HomeScreenUI/Camera/HomePanel"));
         // Mode 1 shows the per-world leaderboard; every other mode shows the classic one.
         if (homeScreenScript.Mode == 1)
         {
