@@ -318,9 +318,9 @@ public class leaderBoardLevels : MonoBehaviour{
 		// The destroy is deferred, so the rest of this method still runs; MCamera must have been
 		// found in Start.
 		Destroy (this.gameObject);
-		GameObject notif = Instantiate (Resources.Load ("leaderBoard_panel"), Vector3.zero, Quaternion.identity) as GameObject;
-		notif.transform.parent = MCamera.transform;    		
-    	notif.transform.localScale = new Vector3 (0.95f, 0.95f, 0.95f);
+		GameObject leaderPanel = Instantiate (Resources.Load ("leaderBoard_panel"), Vector3.zero, Quaternion.identity) as GameObject;
+		leaderPanel.transform.parent = MCamera.transform;    		
+    	leaderPanel.transform.localScale = new Vector3 (0.95f, 0.95f, 0.95f);
 		
 		
 		
