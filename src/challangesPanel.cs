@@ -30,7 +30,7 @@ public class challangesPanel : MonoBehaviour
 	private GameObject player;
 	private GameObject player2;
 	private GameObject globalTopThreeGrid;
-	private GameObject topthreeGrid;
+	private GameObject friendRow;
 	private GameObject grid_child;
 	private GameObject globalTopThreeGrid1;
 	private GameObject grid1;
@@ -77,13 +77,13 @@ public class challangesPanel : MonoBehaviour
 		// The start button stays disabled and shows the "off" sprite until
 		// challenge_player.checkmark enables it.
 		GameObject.Find("startChallange_button").GetComponent<BoxCollider>().enabled = false;
-		GameObject gameObject = GameObject.Find("startChallange_button");
-		startButtonImage = gameObject.GetComponent<UIImageButton>();
+		GameObject startButtonObject = GameObject.Find("startChallange_button");
+		startButtonImage = startButtonObject.GetComponent<UIImageButton>();
 		startButtonImage.normalSprite = "start_challenge_off";
 		startButtonImage.hoverSprite = "start_challenge_off";
 		startButtonImage.disabledSprite = "start_challenge_off";
 		startButtonImage.pressedSprite = "start_challenge_off";
-		gameObject.GetComponentInChildren<UISprite>().spriteName = "start_challenge_off";
+		startButtonObject.GetComponentInChildren<UISprite>().spriteName = "start_challenge_off";
 	}
 
 	private void clearMessagePopup()
@@ -103,42 +103,42 @@ public class challangesPanel : MonoBehaviour
 
 	private void getFBFriends()
 	{
-		string text = baseurl + "index.php?action=getfbFriends";
+		string url = baseurl + "index.php?action=getfbFriends";
 		if (FB.IsLoggedIn)
 		{
-			WWWForm wWWForm = new WWWForm();
-			wWWForm.AddField("fb_id", FB.UserId);
-			wWWForm.AddField("fbaccesstoken", FB.AccessToken);
-			WWW url = new WWW(text, wWWForm);
-			StartCoroutine(fbFriendsData(url));
+			WWWForm form = new WWWForm();
+			form.AddField("fb_id", FB.UserId);
+			form.AddField("fbaccesstoken", FB.AccessToken);
+			WWW www = new WWW(url, form);
+			StartCoroutine(fbFriendsData(www));
 		}
 	}
 
-	private IEnumerator fbFriendsData(WWW url)
+	private IEnumerator fbFriendsData(WWW www)
 	{
 		// If the request takes longer than 12 seconds, popupInternet fires and sets showData to
 		// false, so a late reply is not listed.
 		Invoke("popupInternet", 12f);
 		registeredFriends.Clear();
-		yield return url;
+		yield return www;
 		timeout = true;
 		Debug.Log("User Id : " + FB.UserId);
-		Debug.Log("challange panel" + url.text);
+		Debug.Log("challange panel" + www.text);
 		// A failed request, or a reply with "error" anywhere in its text, is treated as having no
 		// registered friends.
-		if (url.error == null && !url.text.ToString().Contains("error") && showData)
+		if (www.error == null && !www.text.ToString().Contains("error") && showData)
 		{
-			UIGrid lastposition = grid.GetComponent<UIGrid>();
-			IDictionary search = (IDictionary)MiniJSON.Json.Deserialize(url.text);
-			Debug.Log(url.text);
+			UIGrid uiGrid = grid.GetComponent<UIGrid>();
+			IDictionary search = (IDictionary)MiniJSON.Json.Deserialize(www.text);
+			Debug.Log(www.text);
 			IList datasearch = (IList)search["registered"];
 			foreach (IDictionary facebookData in datasearch)
 			{
-				friends use = new friends();
-				use.friendUserID = facebookData["user_id"].ToString();
-				use.friendUserName = facebookData["user_name"].ToString();
-				use.friendUserImage = facebookData["user_image"].ToString();
-				registeredFriends.Add(use);
+				friends friend = new friends();
+				friend.friendUserID = facebookData["user_id"].ToString();
+				friend.friendUserName = facebookData["user_name"].ToString();
+				friend.friendUserImage = facebookData["user_image"].ToString();
+				registeredFriends.Add(friend);
 			}
 			int i = 0;
 			// Show at most 20 rows, e.g. 33 friends give rows 0 to 19.
@@ -146,15 +146,15 @@ public class challangesPanel : MonoBehaviour
 			{
 				Debug.Log("id : " + registeredFriends[i].friendUserID);
 				Debug.Log("name: " + registeredFriends[i].friendUserName);
-				topthreeGrid = UnityEngine.Object.Instantiate(Resources.Load("challange_player")) as GameObject;
-				topthreeGrid.transform.parent = grid.transform;
+				friendRow = UnityEngine.Object.Instantiate(Resources.Load("challange_player")) as GameObject;
+				friendRow.transform.parent = grid.transform;
 				// The row name is its list index. challenge_player parses it back to find the
 				// friend.
-				topthreeGrid.name = i.ToString();
-				topthreeGrid.transform.localScale = new Vector3(0.45f, 0.45f, 1f);
-				topthreeGrid.transform.localPosition = new Vector3(0f, (float)(-i) * lastposition.cellHeight, 0f);
-				UITexture image = topthreeGrid.GetComponent<UITexture>();
-				UILabel playername = topthreeGrid.transform.FindChild("Name").GetComponent<UILabel>();
+				friendRow.name = i.ToString();
+				friendRow.transform.localScale = new Vector3(0.45f, 0.45f, 1f);
+				friendRow.transform.localPosition = new Vector3(0f, (float)(-i) * uiGrid.cellHeight, 0f);
+				UITexture image = friendRow.GetComponent<UITexture>();
+				UILabel playername = friendRow.transform.FindChild("Name").GetComponent<UILabel>();
 				playername.text = registeredFriends[i].friendUserName;
 				WWW iw = new WWW(registeredFriends[i].friendUserImage);
 				// Each picture is awaited before the next row is built, so rows appear one at a
@@ -165,7 +165,7 @@ public class challangesPanel : MonoBehaviour
 			}
 			yield break;
 		}
-		Debug.Log("in else challange" + url.text);
+		Debug.Log("in else challange" + www.text);
 		GameObject.Find("noDataLabel").GetComponent<UILabel>().text = "no registered friends";
 		GameObject.Find("noDataLabel1").GetComponent<UILabel>().text = FB.UserId;
 		Invoke("clearMessagePopup", 5f);
@@ -186,18 +186,18 @@ public class challangesPanel : MonoBehaviour
 		// Destroy the camera's parent, the whole home UI, before the gameplay UI is built. The
 		// chosen friend survives in the static challenge_player.friendId.
 		UnityEngine.Object.Destroy(MCamera.transform.parent.gameObject);
-		GameObject gameObject = UnityEngine.Object.Instantiate((UnityEngine.Object)(Resources.Load("MountainGamePlayUI") as GameObject)) as GameObject;
-		gameObject.transform.name = "MountainGamePlayUI";
+		GameObject gamePlayUI = UnityEngine.Object.Instantiate((UnityEngine.Object)(Resources.Load("MountainGamePlayUI") as GameObject)) as GameObject;
+		gamePlayUI.transform.name = "MountainGamePlayUI";
 		Debug.Log("Challenge mode" + challenge_player.friendId);
 	}
 
 	public void x_button()
 	{
 		UnityEngine.Object.Destroy(base.gameObject);
-		GameObject gameObject = UnityEngine.Object.Instantiate(Resources.Load("HomePanel"), Vector3.zero, Quaternion.identity) as GameObject;
-		gameObject.transform.name = "HomePanel";
-		gameObject.transform.parent = MCamera.transform;
-		gameObject.transform.localScale = new Vector3(1f, 1f, 1f);
+		GameObject homePanel = UnityEngine.Object.Instantiate(Resources.Load("HomePanel"), Vector3.zero, Quaternion.identity) as GameObject;
+		homePanel.transform.name = "HomePanel";
+		homePanel.transform.parent = MCamera.transform;
+		homePanel.transform.localScale = new Vector3(1f, 1f, 1f);
 	}
 
 	public void send_request()
@@ -209,9 +209,9 @@ public class challangesPanel : MonoBehaviour
 
 	private void popupInvite()
 	{
-		GameObject gameObject = UnityEngine.Object.Instantiate(Resources.Load("popupInvite")) as GameObject;
-		gameObject.transform.parent = GameObject.Find("Panel").transform;
-		gameObject.transform.localScale = new Vector3(0.6f, 0.6f, 0.6f);
+		GameObject popup = UnityEngine.Object.Instantiate(Resources.Load("popupInvite")) as GameObject;
+		popup.transform.parent = GameObject.Find("Panel").transform;
+		popup.transform.localScale = new Vector3(0.6f, 0.6f, 0.6f);
 	}
 
 	private void frsendLogCallback(FBResult result)
@@ -219,15 +219,15 @@ public class challangesPanel : MonoBehaviour
 		Debug.Log("in loginCallBack" + result.Text);
 		IDictionary dict = (IDictionary)MiniJSON.Json.Deserialize(result.Text);
 		Debug.Log(result.Text);
-		IList l1 = (IList)dict["to"];
+		IList recipients = (IList)dict["to"];
 		// A cancelled dialog sends no recipient list, so nobody was invited.
-		if (l1 == null)
+		if (recipients == null)
 		{
 			return;
 		}
 		// "to" holds the recipients actually invited, and their count is added to the stored
 		// total.
-		PlayerPrefs.SetInt("invite", PlayerPrefs.GetInt("invite") + l1.Count);
+		PlayerPrefs.SetInt("invite", PlayerPrefs.GetInt("invite") + recipients.Count);
 		Debug.Log("test invite numbers" + PlayerPrefs.GetInt("invite"));
 		powerCount = 0;
 		if (PlayerPrefs.GetInt("invite") >= 20)
@@ -238,16 +238,16 @@ public class challangesPanel : MonoBehaviour
 			remainder = PlayerPrefs.GetInt("invite") % 20;
 			PlayerPrefs.SetInt("invite", remainder);
 			Debug.Log("Remaining count" + PlayerPrefs.GetInt("invite"));
-			GameObject gameObject = UnityEngine.Object.Instantiate(Resources.Load("popupInvite")) as GameObject;
-			gameObject.transform.parent = GameObject.Find("Panel").transform;
-			gameObject.transform.localScale = new Vector3(0.6f, 0.6f, 0.6f);
+			GameObject popup = UnityEngine.Object.Instantiate(Resources.Load("popupInvite")) as GameObject;
+			popup.transform.parent = GameObject.Find("Panel").transform;
+			popup.transform.localScale = new Vector3(0.6f, 0.6f, 0.6f);
 			if (powerCount > 1)
 			{
-				gameObject.transform.FindChild("Label").GetComponent<UILabel>().text = "You Recieved " + powerCount.ToString() + " powerups";
+				popup.transform.FindChild("Label").GetComponent<UILabel>().text = "You Recieved " + powerCount.ToString() + " powerups";
 			}
 			else if (powerCount == 1)
 			{
-				gameObject.transform.FindChild("Label").GetComponent<UILabel>().text = "You Recieved " + powerCount.ToString() + " powerup";
+				popup.transform.FindChild("Label").GetComponent<UILabel>().text = "You Recieved " + powerCount.ToString() + " powerup";
 			}
 		}
 		// Hand out power-ups in a fixed cycle SH3, TB3, SH5, TB5, QR, starting at the stored
@@ -287,9 +287,9 @@ public class challangesPanel : MonoBehaviour
 	public void myChallanges()
 	{
 		UnityEngine.Object.Destroy(base.gameObject);
-		GameObject gameObject = UnityEngine.Object.Instantiate(Resources.Load("myChallanges_Pannel"), Vector3.zero, Quaternion.identity) as GameObject;
-		gameObject.transform.parent = MCamera.transform;
-		gameObject.transform.localScale = new Vector3(0.95f, 0.95f, 0.95f);
+		GameObject myChallangesPanel = UnityEngine.Object.Instantiate(Resources.Load("myChallanges_Pannel"), Vector3.zero, Quaternion.identity) as GameObject;
+		myChallangesPanel.transform.parent = MCamera.transform;
+		myChallangesPanel.transform.localScale = new Vector3(0.95f, 0.95f, 0.95f);
 	}
 
 	private void popupInternet()
@@ -298,11 +298,11 @@ public class challangesPanel : MonoBehaviour
 		// still pending.
 		if (!timeout)
 		{
-			GameObject gameObject = UnityEngine.Object.Instantiate(Resources.Load("popupInternet")) as GameObject;
-			gameObject.transform.FindChild("Label").localScale = new Vector3(1.4f, 1.4f, 1.4f);
-			gameObject.transform.FindChild("Label").GetComponent<UILabel>().text = "Network error Please try again later";
-			gameObject.transform.parent = GameObject.Find("Panel").transform;
-			gameObject.transform.localScale = new Vector3(0.8f, 0.8f, 0.8f);
+			GameObject popup = UnityEngine.Object.Instantiate(Resources.Load("popupInternet")) as GameObject;
+			popup.transform.FindChild("Label").localScale = new Vector3(1.4f, 1.4f, 1.4f);
+			popup.transform.FindChild("Label").GetComponent<UILabel>().text = "Network error Please try again later";
+			popup.transform.parent = GameObject.Find("Panel").transform;
+			popup.transform.localScale = new Vector3(0.8f, 0.8f, 0.8f);
 			showData = false;
 		}
 	}
