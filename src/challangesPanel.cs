@@ -152,7 +152,7 @@ public class challangesPanel : MonoBehaviour
 				// friend.
 				friendRow.name = i.ToString();
 				friendRow.transform.localScale = new Vector3(0.45f, 0.45f, 1f);
-				friendRow.transform.localPosition = new Vector3(0f, (float)(-i) * uiGrid.cellHeight, 0f);
+				friendRow.transform.localPosition = new Vector3(0f, -i * uiGrid.cellHeight, 0f);
 				UITexture image = friendRow.GetComponent<UITexture>();
 				UILabel playername = friendRow.transform.FindChild("Name").GetComponent<UILabel>();
 				playername.text = registeredFriends[i].friendUserName;
@@ -160,7 +160,7 @@ public class challangesPanel : MonoBehaviour
 				// Each picture is awaited before the next row is built, so rows appear one at a
 				// time.
 				yield return iw;
-				image.mainTexture = (Texture)iw.texture;
+				image.mainTexture = iw.texture;
 				i++;
 			}
 			yield break;
@@ -186,7 +186,7 @@ public class challangesPanel : MonoBehaviour
 		// Destroy the camera's parent, the whole home UI, before the gameplay UI is built. The
 		// chosen friend survives in the static challenge_player.friendId.
 		UnityEngine.Object.Destroy(MCamera.transform.parent.gameObject);
-		GameObject gamePlayUI = UnityEngine.Object.Instantiate((UnityEngine.Object)(Resources.Load("MountainGamePlayUI") as GameObject)) as GameObject;
+		GameObject gamePlayUI = UnityEngine.Object.Instantiate(Resources.Load("MountainGamePlayUI") as GameObject) as GameObject;
 		gamePlayUI.transform.name = "MountainGamePlayUI";
 		Debug.Log("Challenge mode" + challenge_player.friendId);
 	}
