@@ -202,9 +202,8 @@ public class challangesPanel : MonoBehaviour
 
 	public void send_request()
 	{
-		FacebookDelegate callback = frsendLogCallback;
 		// Null recipient lists leave the choice of friends to the request dialog.
-		FB.AppRequest("Come play this great game!", (string[])null, string.Empty, (string[])null, null, string.Empty, string.Empty, callback);
+		FB.AppRequest("Come play this great game!", (string[])null, string.Empty, (string[])null, null, string.Empty, string.Empty, frsendLogCallback);
 	}
 
 	private void popupInvite()
