@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine (part 5: the Android bridge and an imported-only namespace): AndroidJavaClass/AndroidJavaObject
+// Stand-in for the Unity engine (the Android bridge and an imported-only namespace): AndroidJavaClass/AndroidJavaObject
 // log the calls they are asked to make; UnityEngine.SocialPlatforms is imported but nothing in it is used.
 using System;
 

@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine (part 3: components and assets): Camera, colliders, Rigidbody, renderers, Mesh,
+// Stand-in for the Unity engine (components and assets): Camera, colliders, Rigidbody, renderers, Mesh,
 // Material, audio, textures. Plain state holders; the camera maps points orthographically.
 using System;
 using System.Collections.Generic;

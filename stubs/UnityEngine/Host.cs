@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine (part 9: the host's side): what a test or the start uses to drive the engine:
+// Stand-in for the Unity engine (the host's side): what a test or the start uses to drive the engine:
 // reset, step frames, set input, press OnGUI buttons, register Resources assets, read the log.
 using System;
 using System.Collections.Generic;

@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine (part 1: value types and math): Vector2/3, Quaternion, Color, Rect, Bounds, Mathf, Random.
+// Stand-in for the Unity engine (value types and math): Vector2/3, Quaternion, Color, Rect, Bounds, Mathf, Random.
 using System;
 
 namespace UnityEngine

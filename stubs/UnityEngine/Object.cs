@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine (part 2: objects): Object, GameObject, Component, Behaviour, MonoBehaviour, Transform, attributes.
+// Stand-in for the Unity engine (objects): Object, GameObject, Component, Behaviour, MonoBehaviour, Transform, attributes.
 using System;
 using System.Collections;
 using System.Collections.Generic;

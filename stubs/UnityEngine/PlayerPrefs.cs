@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine (part 6: PlayerPrefs): kept in a JSON file named by PLAYERPREFS_FILE (default
+// Stand-in for the Unity engine (PlayerPrefs): kept in a JSON file named by PLAYERPREFS_FILE (default
 // playerprefs.json in the current directory), loaded on first use and saved on every Set, so values last between runs.
 using System;
 using System.Collections.Generic;

@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine (part 4: runtime services): Time, Input, Screen, Application, Debug, Resources, GUI.
+// Stand-in for the Unity engine (runtime services): Time, Input, Screen, Application, Debug, Resources, GUI.
 using System;
 using System.Collections.Generic;
 using System.IO;

@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine (part 8: the scene loop): lifecycle messages by reflection, Instantiate, Destroy,
+// Stand-in for the Unity engine (the scene loop): lifecycle messages by reflection, Instantiate, Destroy,
 // Invoke, coroutines and trigger detection from overlapping collider bounds. Driven by Host.Step.
 using System;
 using System.Collections;

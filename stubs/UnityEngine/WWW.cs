@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine (part 7: WWW, WWWForm): real HTTP GET, or a form POST, run in the background.
+// Stand-in for the Unity engine (WWW, WWWForm): real HTTP GET, or a form POST, run in the background.
 // With GAME_SERVER=host:port every request goes to http://host:port + the original path and query.
 using System;
 using System.Collections.Generic;
