@@ -6,7 +6,7 @@ using UnityEngine;
 using Xunit;
 using Object = UnityEngine.Object;
 
-// Gameplay jobs 1-6: each runs from its entry (a world root instantiated as the home screen does, taps held
+// Gameplay: each test runs from its entry (a world root instantiated as the home screen does, taps held
 // as input) through the game's scripts, on the objects those scripts look up.
 public class GameplayFlightTests : TestScene
 {
@@ -155,7 +155,7 @@ public class GameplayFlightTests : TestScene
 		return seen;
 	}
 
-	// ---- job 1: start and fly ----
+	// ---- start and fly ----
 	[Theory, InlineData(0), InlineData(1), InlineData(2)]
 	public void RunIsFrozenUntilTheFirstTapThenHoldingClimbsToTheCeiling(int mode)
 	{
@@ -192,7 +192,7 @@ public class GameplayFlightTests : TestScene
 		Assert.Empty(Host.Exceptions);
 	}
 
-	// ---- job 2: each world's spawner chains and its scrolling layer ----
+	// ---- each world's spawner chains and its scrolling layer ----
 	[Theory, InlineData(1), InlineData(2), InlineData(3), InlineData(4), InlineData(5), InlineData(7)]
 	public void WorldSpawnsItsHazardsAndScrollsItsLayers(int level)
 	{
@@ -224,7 +224,7 @@ public class GameplayFlightTests : TestScene
 		Assert.Empty(Host.Exceptions);
 	}
 
-	// ---- job 3: endless hills ----
+	// ---- endless hills ----
 	[Theory, InlineData(typeof(Generator)), InlineData(typeof(HillGenerator))]
 	public void HillsChainEndToEndAndLeaveOffScreen(Type generator)
 	{
@@ -255,7 +255,7 @@ public class GameplayFlightTests : TestScene
 		Assert.Empty(Host.Exceptions);
 	}
 
-	// ---- job 4: hits and lives, the revive, the death slide and the game-over panel ----
+	// ---- hits and lives, the revive, the death slide and the game-over panel ----
 	[Fact]
 	public void HitsCostLivesThenTheSpentReviveAndTheFloorEndTheRun()
 	{
@@ -365,7 +365,7 @@ public class GameplayFlightTests : TestScene
 		Assert.Empty(Host.Exceptions);
 	}
 
-	// ---- job 5: the classic world cycle ----
+	// ---- the classic world cycle ----
 	[Fact]
 	public void ClassicWorldCycleSwapsMountainForIceAfterTwentySeconds()
 	{
@@ -435,7 +435,7 @@ public class GameplayFlightTests : TestScene
 		Assert.Empty(Host.Exceptions);
 	}
 
-	// ---- job 6: level mode ----
+	// ---- level mode ----
 	[Theory, InlineData(1), InlineData(2), InlineData(3), InlineData(4), InlineData(5)]
 	public void LevelModeSpeedsUpEveryTwentyFiveSecondsAndUnlocksTheNextLevelAtSixtyFive(int level)
 	{

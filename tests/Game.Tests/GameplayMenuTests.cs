@@ -6,7 +6,7 @@ using UnityEngine;
 using Xunit;
 using Object = UnityEngine.Object;
 
-// Gameplay jobs 7-12: quick repair, pause, game-over buttons, shield and turbo, the player's look, the F9 screenshot.
+// Gameplay: quick repair, pause, game-over buttons, shield and turbo, the player's look, the F9 screenshot.
 // Each test builds the MountainGamePlayUI prefab with what its scripts look up and starts it as the home screen would.
 public class GameplayMenuTests : TestScene
 {
@@ -106,7 +106,7 @@ public class GameplayMenuTests : TestScene
 		Host.Step();	// the panel's Start
 	}
 
-	// ---- job 7: quick repair ----
+	// ---- quick repair ----
 
 	[Theory, InlineData(0), InlineData(2)]
 	public void QuickRepairUseSpendsOneAndResumesWithOneLife(int mode)
@@ -170,7 +170,7 @@ public class GameplayMenuTests : TestScene
 		Assert.Empty(Host.Exceptions);
 	}
 
-	// ---- job 8: pause ----
+	// ---- pause ----
 
 	[Fact]
 	public void PauseFreezesResumeRestartsReplayRebuildsHomeGoesBack()
@@ -220,7 +220,7 @@ public class GameplayMenuTests : TestScene
 		Assert.NotNull(GameObject.Find("HomeScreenUI/Camera/HomePanel"));
 		Assert.Empty(Host.Exceptions);
 	}
-	// ---- job 9: game-over buttons ----
+	// ---- game-over buttons ----
 
 	// Plays a run to its end: the floor, the revive offer closed, the 2.1 s death slide.
 	Gameover_script GameOver(int mode, int level = 1)
@@ -261,7 +261,7 @@ public class GameplayMenuTests : TestScene
 			Assert.Empty(Host.Exceptions);
 		}
 	}
-	// ---- job 10: shield and turbo ----
+	// ---- shield and turbo ----
 
 	static string Sprite(int n) => In<UISprite>("powerUp" + n + "/Sprite").spriteName;
 
@@ -346,7 +346,7 @@ public class GameplayMenuTests : TestScene
 		Assert.Empty(Host.Exceptions);
 	}
 
-	// ---- job 11: the player's look ----
+	// ---- the player's look ----
 
 	[Fact]
 	public void SavedChoicesPickThePlayersLayersAndTheAnimationSwapsTextures()
@@ -375,7 +375,7 @@ public class GameplayMenuTests : TestScene
 		Assert.Empty(Host.Exceptions);
 	}
 
-	// ---- job 12: F9 screenshot ----
+	// ---- F9 screenshot ----
 
 	[Fact]
 	public void F9WritesTheFirstUnusedScreenshotNumber()
@@ -400,7 +400,7 @@ public class GameplayMenuTests : TestScene
 		}
 		finally { Directory.SetCurrentDirectory(cwd); Directory.Delete(dir, true); }
 	}
-	// ---- rules the jobs rest on ----
+	// ---- rules of a run ----
 
 	[Fact]
 	public void TheReviveComesOncePerRun()

@@ -8,7 +8,7 @@ using UnityEngine;
 using Xunit;
 using Object = UnityEngine.Object;
 
-// Issue 4: the home screen's starts (classic, level select, accepted challenge), the connectivity check,
+// The home screen's starts (classic, level select, accepted challenge), the connectivity check,
 // the hill generator and the camera shake, through the game's own classes.
 public class HomeTests : TestScene
 {

@@ -9,7 +9,7 @@ using UnityEngine;
 using Xunit;
 using Object = UnityEngine.Object;
 
-// The social and meta jobs (sign-in, leaderboards, challenges, invites, coin purchase, share, analytics, ads,
+// The social side (sign-in, leaderboards, challenges, invites, coin purchase, share, analytics, ads,
 // language, debug screens), run through the game's scripts against the server stand-in on 127.0.0.1.
 public class SocialTests : TestScene, IClassFixture<ServerFixture>
 {
@@ -133,7 +133,7 @@ public class SocialTests : TestScene, IClassFixture<ServerFixture>
 		Make(done, "YourSprite/Texture", typeof(UITexture));
 	}
 
-	// ---- jobs ----
+	// ---- tests ----
 
 	[Fact]
 	public void FacebookLoginRegistersWithTheServerAndSavesTheToken()

@@ -3,7 +3,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// The store jobs (jobs-meta J1-J9): the store is opened from the home panel (homeScreenScript.Store) or from
+// The store: it is opened from the home panel (homeScreenScript.Store) or from
 // Quick Repair, its buttons' handlers are called as NGUI's OnClick would, and the coin balance is seeded and read
 // through the game's own EncryptionHandler64 "Coins" key.
 public class StoreTests : TestScene
@@ -139,7 +139,7 @@ public class StoreTests : TestScene
 		(menu.RefCoins50, menu.RefCoins100, menu.RefCoins300, menu.RefCoins500, menu.RefCoins1000) = (Pack("50"), Pack("100"), Pack("300"), Pack("500"), Pack("1000"));
 	}
 
-	// ---- J1 ----
+	// ---- opening, tabs and closing ----
 	[Fact]
 	public void StoreOpensFromHomeSwitchesTabsAndClosesBackHome()
 	{
@@ -174,7 +174,7 @@ public class StoreTests : TestScene
 		Assert.NotNull(GameObject.Find("HomeScreenUI/Camera/HomePanel"));
 	}
 
-	// J1/J10: opened from Quick Repair during a run, closing brings the paused run back.
+	// Opened from Quick Repair during a run, closing brings the paused run back.
 	[Fact]
 	public void StoreOpenedFromQuickRepairReturnsToThePausedRun()
 	{
@@ -197,7 +197,7 @@ public class StoreTests : TestScene
 		Assert.Equal(1, StoreDetails.Revived);
 	}
 
-	// ---- J3 ----
+	// ---- power-ups ----
 	static void PowerUpsTab()
 	{
 		var d = Prefab("PowerUpDisplay");
@@ -238,7 +238,7 @@ public class StoreTests : TestScene
 		AssertCoins(0);
 	}
 
-	// ---- J4 ----
+	// ---- characters ----
 	[Fact]
 	public void CharacterCosts150ThenTogglesEquipped()
 	{
@@ -279,7 +279,7 @@ public class StoreTests : TestScene
 		Assert.Equal(2, PlayerPrefs.GetInt("CurrentPlayer"));
 	}
 
-	// ---- J5 ----
+	// ---- levels ----
 	static void LevelTab()
 	{
 		var d = Prefab("LevelDisplay");
@@ -344,7 +344,7 @@ public class StoreTests : TestScene
 		}
 	}
 
-	// ---- J6 ----
+	// ---- aircraft decals: flag, stars, stripes, lightning ----
 	[Fact]
 	public void DecalsCost50EachAndBuyAllByOwnedCount()
 	{
@@ -409,7 +409,7 @@ public class StoreTests : TestScene
 		Assert.Equal((0, 0, 6), (PlayerPrefs.GetInt("CurrentFlag"), PlayerPrefs.GetInt("CurrentStar"), PlayerPrefs.GetInt("CurrentLightning")));
 	}
 
-	// ---- J7 ----
+	// ---- jet colours ----
 	[Fact]
 	public void JetColoursCost50AndBuyAllFallsWithTheOwnedCount()
 	{
@@ -446,7 +446,7 @@ public class StoreTests : TestScene
 		AssertCoins(0);
 	}
 
-	// ---- J8 ----
+	// ---- pilot gear: helmets, goggles, hats ----
 	[Fact]
 	public void PilotGearCosts50AndBuyAll125Or75()
 	{
@@ -516,7 +516,7 @@ public class StoreTests : TestScene
 		Assert.Equal((1, 3), (PlayerPrefs.GetInt("Helmet2"), PlayerPrefs.GetInt("HelmetNumber")));
 	}
 
-	// ---- J9 ----
+	// ---- the equipped look ----
 	[Fact]
 	public void PreviewShowsTheEquippedAndThePickedItems()
 	{
