@@ -238,11 +238,11 @@ public class GameplayMenuTests : TestScene
 	[Fact]
 	public void GameOverButtonsLeaveTheScreensTheyBuild()
 	{
-		var go = GameOver(1);
+		var gameOver = GameOver(1);
 		Assert.Equal(0f, Time.timeScale);
-		go.replayBtnPressed();
+		gameOver.replayBtnPressed();
 		Host.Step();
-		Assert.True(go == null);
+		Assert.True(gameOver == null);
 		Assert.Null(GameObject.Find("gameover_panel"));
 		Assert.NotNull(GameObject.Find("MountainGamePlayUI/Camera/Player"));
 		Assert.Equal(0f, Player_Motion.time);
