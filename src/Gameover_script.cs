@@ -58,7 +58,7 @@ public class Gameover_script : MonoBehaviour
         _parent1 = Resources.Load("parent1") as GameObject;
 
 
-        MCamera = (GameObject)GameObject.Find("HomeScreenUI/Camera");
+        MCamera = GameObject.Find("HomeScreenUI/Camera");
 
         if (homeScreenScript.Mode == 0 || homeScreenScript.Mode == 1)
         {
