@@ -173,20 +173,20 @@ public class Gameover_script : MonoBehaviour
 
     }
 
-    IEnumerator dataBackCall(WWW url)
+    IEnumerator dataBackCall(WWW www)
     {
 
-        yield return url;
+        yield return www;
 
-        if (url.error == null && !url.text.ToString().Contains("error"))
+        if (www.error == null && !www.text.ToString().Contains("error"))
         {
 
-            IDictionary search = (IDictionary)MiniJSON.Json.Deserialize(url.text);
+            IDictionary search = (IDictionary)MiniJSON.Json.Deserialize(www.text);
             IList data = ((IList)search["data"]);
 
             foreach (IDictionary userinfo in data)
             {
-                Debug.Log("success" + url.text);
+                Debug.Log("success" + www.text);
 
             }
 
@@ -194,7 +194,7 @@ public class Gameover_script : MonoBehaviour
         }
         else
         {
-            Debug.Log("error gameover" + url.text);
+            Debug.Log("error gameover" + www.text);
         }
 
 
@@ -223,20 +223,20 @@ public class Gameover_script : MonoBehaviour
 
     }
 
-    IEnumerator dataBack(WWW url)
+    IEnumerator dataBack(WWW www)
     {
 
-        yield return url;
-        Debug.Log("gameoverf" + url.text);
-        if (url.error == null && !url.text.ToString().Contains("error"))
+        yield return www;
+        Debug.Log("gameoverf" + www.text);
+        if (www.error == null && !www.text.ToString().Contains("error"))
         {
 
-            IDictionary search = (IDictionary)MiniJSON.Json.Deserialize(url.text);
+            IDictionary search = (IDictionary)MiniJSON.Json.Deserialize(www.text);
             IList data = ((IList)search["data"]);
 
             foreach (IDictionary userinfo in data)
             {
-                Debug.Log("success" + url.text);
+                Debug.Log("success" + www.text);
 
             }
 
@@ -244,7 +244,7 @@ public class Gameover_script : MonoBehaviour
         }
         else
         {
-            Debug.Log("error gameover" + url.text);
+            Debug.Log("error gameover" + www.text);
         }
 
 
@@ -270,19 +270,19 @@ public class Gameover_script : MonoBehaviour
 
     }
 
-    IEnumerator myChallenge(WWW url)
+    IEnumerator myChallenge(WWW www)
     {
-        yield return url;
-        Debug.Log("gameoverf" + url.text);
-        if (url.error == null && !url.text.ToString().Contains("error"))
+        yield return www;
+        Debug.Log("gameoverf" + www.text);
+        if (www.error == null && !www.text.ToString().Contains("error"))
         {
 
-            IDictionary search = (IDictionary)MiniJSON.Json.Deserialize(url.text);
+            IDictionary search = (IDictionary)MiniJSON.Json.Deserialize(www.text);
             IList data = ((IList)search["data"]);
 
             foreach (IDictionary userinfo in data)
             {
-                Debug.Log("success" + url.text);
+                Debug.Log("success" + www.text);
 
             }
 
@@ -290,7 +290,7 @@ public class Gameover_script : MonoBehaviour
         }
         else
         {
-            Debug.Log("error gameover" + url.text);
+            Debug.Log("error gameover" + www.text);
         }
 
 
