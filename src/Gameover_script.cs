@@ -165,8 +165,7 @@ public class Gameover_script : MonoBehaviour
             form.AddField("level", LevelSelect_Script.levelNum);
             form.AddField("endless_time", Player_Motion.time.ToString());
 
-            WWW data = new WWW(url, form);
-            StartCoroutine(dataBack(data));
+            StartCoroutine(dataBack(new WWW(url, form)));
             Debug.Log(form.ToString());
 
         }
@@ -216,8 +215,7 @@ public class Gameover_script : MonoBehaviour
             form.AddField("sender_time", Player_Motion.timeChallenge.ToString());
             form.AddField("level", "0");
 
-            WWW data = new WWW(url, form);
-            StartCoroutine(dataBack(data));
+            StartCoroutine(dataBack(new WWW(url, form)));
             Debug.Log(form.ToString());
         }
 
@@ -263,8 +261,7 @@ public class Gameover_script : MonoBehaviour
             form.AddField("is_opened", isopen);
             form.AddField("receiver_time", Player_Motion.timeChallenge.ToString());
 
-            WWW data = new WWW(url, form);
-            StartCoroutine(myChallenge(data));
+            StartCoroutine(myChallenge(new WWW(url, form)));
             Debug.Log(form.ToString());
         }
 
@@ -501,9 +498,7 @@ public class Gameover_script : MonoBehaviour
 
         homeScreenuIObject.transform.name = "HomeScreenUI";
 
-        GameObject homePanel = GameObject.Find("HomeScreenUI/Camera/HomePanel");
-
-        Destroy(homePanel);
+        Destroy(GameObject.Find("HomeScreenUI/Camera/HomePanel"));
 
         GameObject store_panel = Instantiate(Resources.Load("StorePanel"), Vector3.zero, Quaternion.identity) as GameObject;
         store_panel.transform.parent = GameObject.Find("HomeScreenUI/Camera").transform;
@@ -538,9 +533,7 @@ public class Gameover_script : MonoBehaviour
         homeScreenuIObject.transform.name = "HomeScreenUI";
 
 
-        GameObject homePanel = GameObject.Find("HomeScreenUI/Camera/HomePanel");
-
-        Destroy(homePanel);
+        Destroy(GameObject.Find("HomeScreenUI/Camera/HomePanel"));
 
         GameObject level_Select_Panel = Instantiate(Resources.Load("LevelSelectPanel")) as GameObject;
 
@@ -581,9 +574,7 @@ public class Gameover_script : MonoBehaviour
 
         homeScreenuIObject.transform.name = "HomeScreenUI";
 
-        GameObject homePanel = GameObject.Find("HomeScreenUI/Camera/HomePanel");
-
-        Destroy(homePanel);
+        Destroy(GameObject.Find("HomeScreenUI/Camera/HomePanel"));
 
         if (homeScreenScript.Mode == 1)
         {
@@ -611,9 +602,7 @@ public class Gameover_script : MonoBehaviour
 
         homeScreenuIObject.transform.name = "HomeScreenUI";
 
-        GameObject homePanel = GameObject.Find("HomeScreenUI/Camera/HomePanel");
-
-        Destroy(homePanel);
+        Destroy(GameObject.Find("HomeScreenUI/Camera/HomePanel"));
 
         GameObject challangePannel = Instantiate(Resources.Load("Challanges_Pannel"), Vector3.zero, Quaternion.identity) as GameObject;
 
