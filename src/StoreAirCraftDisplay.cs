@@ -158,14 +158,14 @@ public class StoreAirCraftDisplay : MonoBehaviour
 	/// shows 75. Any other count, or a category with no case such as 2, leaves the earlier text in
 	/// place.
 	/// </summary>
-	private void SetBuyAllButton(int i)
+	private void SetBuyAllButton(int category)
 	{	
 		
 		// activeInHierarchy is false if the button or any parent is inactive. In that case the
 		// label is left unchanged.
 		if(StoreAirCraftMenu.AirBuyAllButton.activeInHierarchy)
 		{
-		switch(i)
+		switch(category)
 		{
 		case 1:
 		switch( StoreDataControl.StoreDataNumberFlags )
@@ -249,12 +249,12 @@ public class StoreAirCraftDisplay : MonoBehaviour
 	/// turned on before the switch, so a value outside 0 to 2 shows it with whatever sprites it had
 	/// before.
 	/// </summary>
-	private void Equiped_UnEquiped(int i)
+	private void Equiped_UnEquiped(int state)
 	{
 		
 			StoreAirCraftMenu.AirBuyButton.SetActive(true);
 			
-			switch(i)
+			switch(state)
 				{ 
 					case 0:
 					StoreAirCraftMenu.AirBuyButton.GetComponentInChildren<UISprite>().spriteName = "buy_button_on";

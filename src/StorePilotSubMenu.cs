@@ -58,9 +58,9 @@ public class StorePilotSubMenu : MonoBehaviour {
 	/// Every NGUI sprite state is set so that hover or press does not bring back the previous look.
 	/// Any other value shows the button but leaves its last look.
 	/// </summary>
-	void Equiped_UnEquiped(int i){
+	void Equiped_UnEquiped(int state){
 		StorePilotMenu.BuyButton.SetActive(true);
-		if (i==0) //buy
+		if (state==0) //buy
 		{
 			StorePilotMenu.BuyButton.GetComponentInChildren<UISprite>().spriteName = "buy_button_on";
 			StorePilotMenu.BuyButton.GetComponent<UIImageButton>().pressedSprite = "buy_button_off";
@@ -68,7 +68,7 @@ public class StorePilotSubMenu : MonoBehaviour {
 			StorePilotMenu.BuyButton.GetComponent<UIImageButton>().disabledSprite = "buy_button_on";
 			StorePilotMenu.BuyButton.GetComponent<UIImageButton>().hoverSprite = "buy_button_on";
 		}
-		else if (i==1) //equip
+		else if (state==1) //equip
 		{
 			StorePilotMenu.BuyButton.GetComponentInChildren<UISprite>().spriteName = "ebn";
 			StorePilotMenu.BuyButton.GetComponent<UIImageButton>().pressedSprite = "ebp";
@@ -76,7 +76,7 @@ public class StorePilotSubMenu : MonoBehaviour {
 			StorePilotMenu.BuyButton.GetComponent<UIImageButton>().disabledSprite = "ebn";
 			StorePilotMenu.BuyButton.GetComponent<UIImageButton>().hoverSprite = "ebn";
 		}
-		else if (i==2) //selected
+		else if (state==2) //selected
 		{
 			StorePilotMenu.BuyButton.GetComponentInChildren<UISprite>().spriteName = "uebn";
 			StorePilotMenu.BuyButton.GetComponent<UIImageButton>().pressedSprite = "uebp";
@@ -156,15 +156,15 @@ public class StorePilotSubMenu : MonoBehaviour {
 		}
 	}
 	/// <summary>
-	/// Shows the set price for category i (1 helmets, 2 goggles, 3 hats) from how many items of
+	/// Shows the set price for the category (1 helmets, 2 goggles, 3 hats) from how many items of
 	/// that set are already owned: 0 owned shows 125, 1 owned shows 75. Any other count leaves the
 	/// label text as it was. Nothing changes while the button is inactive in the hierarchy.
 	/// </summary>
-	void SetBuyAllButton(int i){
+	void SetBuyAllButton(int category){
 		// BuyAllButton is static and is found by path in Start. Calling this before Start has run
 		// dereferences null.
 		if(BuyAllButton.activeInHierarchy){
-			if(i==1){ //Helmet
+			if(category==1){ //Helmet
 			switch(StoreDataControl.StoreDataNumberHelmets){
 				case 0:
 					BuyAllButton.GetComponentInChildren<UILabel>().text="125";
@@ -175,7 +175,7 @@ public class StorePilotSubMenu : MonoBehaviour {
 			
 				}
 			}
-			else if(i==2){ //Goggle
+			else if(category==2){ //Goggle
 			switch(StoreDataControl.StoreDataNumberGoggles){
 				case 0:
 					BuyAllButton.GetComponentInChildren<UILabel>().text="125";
@@ -186,7 +186,7 @@ public class StorePilotSubMenu : MonoBehaviour {
 			
 				}
 			}
-			else if(i==3){ //Hat
+			else if(category==3){ //Hat
 			switch(StoreDataControl.StoreDataNumberHats){
 				case 0:
 					BuyAllButton.GetComponentInChildren<UILabel>().text="125";
