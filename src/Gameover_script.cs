@@ -58,7 +58,7 @@ public class Gameover_script : MonoBehaviour
         _parent1 = Resources.Load("parent1") as GameObject;
 
 
-        MCamera = (GameObject)GameObject.Find("HomeScreenUI/Camera");
+        MCamera = GameObject.Find("HomeScreenUI/Camera");
 
         if (homeScreenScript.Mode == 0 || homeScreenScript.Mode == 1)
         {
@@ -165,28 +165,27 @@ public class Gameover_script : MonoBehaviour
             form.AddField("level", LevelSelect_Script.levelNum);
             form.AddField("endless_time", Player_Motion.time.ToString());
 
-            WWW data = new WWW(url, form);
-            StartCoroutine(dataBack(data));
+            StartCoroutine(dataBack(new WWW(url, form)));
             Debug.Log(form.ToString());
 
         }
 
     }
 
-    IEnumerator dataBackCall(WWW url)
+    IEnumerator dataBackCall(WWW www)
     {
 
-        yield return url;
+        yield return www;
 
-        if (url.error == null && !url.text.ToString().Contains("error"))
+        if (www.error == null && !www.text.ToString().Contains("error"))
         {
 
-            IDictionary search = (IDictionary)MiniJSON.Json.Deserialize(url.text);
+            IDictionary search = (IDictionary)MiniJSON.Json.Deserialize(www.text);
             IList data = ((IList)search["data"]);
 
             foreach (IDictionary userinfo in data)
             {
-                Debug.Log("success" + url.text);
+                Debug.Log("success" + www.text);
 
             }
 
@@ -194,7 +193,7 @@ public class Gameover_script : MonoBehaviour
         }
         else
         {
-            Debug.Log("error gameover" + url.text);
+            Debug.Log("error gameover" + www.text);
         }
 
 
@@ -216,27 +215,26 @@ public class Gameover_script : MonoBehaviour
             form.AddField("sender_time", Player_Motion.timeChallenge.ToString());
             form.AddField("level", "0");
 
-            WWW data = new WWW(url, form);
-            StartCoroutine(dataBack(data));
+            StartCoroutine(dataBack(new WWW(url, form)));
             Debug.Log(form.ToString());
         }
 
     }
 
-    IEnumerator dataBack(WWW url)
+    IEnumerator dataBack(WWW www)
     {
 
-        yield return url;
-        Debug.Log("gameoverf" + url.text);
-        if (url.error == null && !url.text.ToString().Contains("error"))
+        yield return www;
+        Debug.Log("gameoverf" + www.text);
+        if (www.error == null && !www.text.ToString().Contains("error"))
         {
 
-            IDictionary search = (IDictionary)MiniJSON.Json.Deserialize(url.text);
+            IDictionary search = (IDictionary)MiniJSON.Json.Deserialize(www.text);
             IList data = ((IList)search["data"]);
 
             foreach (IDictionary userinfo in data)
             {
-                Debug.Log("success" + url.text);
+                Debug.Log("success" + www.text);
 
             }
 
@@ -244,7 +242,7 @@ public class Gameover_script : MonoBehaviour
         }
         else
         {
-            Debug.Log("error gameover" + url.text);
+            Debug.Log("error gameover" + www.text);
         }
 
 
@@ -263,26 +261,25 @@ public class Gameover_script : MonoBehaviour
             form.AddField("is_opened", isopen);
             form.AddField("receiver_time", Player_Motion.timeChallenge.ToString());
 
-            WWW data = new WWW(url, form);
-            StartCoroutine(myChallenge(data));
+            StartCoroutine(myChallenge(new WWW(url, form)));
             Debug.Log(form.ToString());
         }
 
     }
 
-    IEnumerator myChallenge(WWW url)
+    IEnumerator myChallenge(WWW www)
     {
-        yield return url;
-        Debug.Log("gameoverf" + url.text);
-        if (url.error == null && !url.text.ToString().Contains("error"))
+        yield return www;
+        Debug.Log("gameoverf" + www.text);
+        if (www.error == null && !www.text.ToString().Contains("error"))
         {
 
-            IDictionary search = (IDictionary)MiniJSON.Json.Deserialize(url.text);
+            IDictionary search = (IDictionary)MiniJSON.Json.Deserialize(www.text);
             IList data = ((IList)search["data"]);
 
             foreach (IDictionary userinfo in data)
             {
-                Debug.Log("success" + url.text);
+                Debug.Log("success" + www.text);
 
             }
 
@@ -290,7 +287,7 @@ public class Gameover_script : MonoBehaviour
         }
         else
         {
-            Debug.Log("error gameover" + url.text);
+            Debug.Log("error gameover" + www.text);
         }
 
 
@@ -501,9 +498,7 @@ public class Gameover_script : MonoBehaviour
 
         homeScreenuIObject.transform.name = "HomeScreenUI";
 
-        GameObject homePanel = GameObject.Find("HomeScreenUI/Camera/HomePanel");
-
-        Destroy(homePanel);
+        Destroy(GameObject.Find("HomeScreenUI/Camera/HomePanel"));
 
         GameObject store_panel = Instantiate(Resources.Load("StorePanel"), Vector3.zero, Quaternion.identity) as GameObject;
         store_panel.transform.parent = GameObject.Find("HomeScreenUI/Camera").transform;
@@ -538,9 +533,7 @@ public class Gameover_script : MonoBehaviour
         homeScreenuIObject.transform.name = "HomeScreenUI";
 
 
-        GameObject homePanel = GameObject.Find("HomeScreenUI/Camera/HomePanel");
-
-        Destroy(homePanel);
+        Destroy(GameObject.Find("HomeScreenUI/Camera/HomePanel"));
 
         GameObject level_Select_Panel = Instantiate(Resources.Load("LevelSelectPanel")) as GameObject;
 
@@ -581,9 +574,7 @@ public class Gameover_script : MonoBehaviour
 
         homeScreenuIObject.transform.name = "HomeScreenUI";
 
-        GameObject homePanel = GameObject.Find("HomeScreenUI/Camera/HomePanel");
-
-        Destroy(homePanel);
+        Destroy(GameObject.Find("HomeScreenUI/Camera/HomePanel"));
 
         if (homeScreenScript.Mode == 1)
         {
@@ -611,9 +602,7 @@ public class Gameover_script : MonoBehaviour
 
         homeScreenuIObject.transform.name = "HomeScreenUI";
 
-        GameObject homePanel = GameObject.Find("HomeScreenUI/Camera/HomePanel");
-
-        Destroy(homePanel);
+        Destroy(GameObject.Find("HomeScreenUI/Camera/HomePanel"));
 
         GameObject challangePannel = Instantiate(Resources.Load("Challanges_Pannel"), Vector3.zero, Quaternion.identity) as GameObject;
 
