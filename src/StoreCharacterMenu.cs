@@ -87,7 +87,7 @@ public class StoreCharacterMenu : MonoBehaviour
 		
 		switch(StoreDetails.DislayFlagCharacter)
 		{
-		case 1:
+		case (int)StoreDetails.CharacterNames.oldMan:
 			
 			text.GetComponent<UITexture>().mainTexture=Resources.Load("Text/OldManText") as Texture;
 
@@ -104,7 +104,7 @@ public class StoreCharacterMenu : MonoBehaviour
 
 			break;
 
-		case 2:
+		case (int)StoreDetails.CharacterNames.youngMan:
 			
 			text.GetComponent<UITexture>().mainTexture=Resources.Load("Text/YoungManText") as Texture;
 
@@ -156,7 +156,7 @@ public class StoreCharacterMenu : MonoBehaviour
 			}
 			break;
 			
-		case 3:
+		case (int)StoreDetails.CharacterNames.youngGirl:
 			
 			text.GetComponent<UITexture>().mainTexture=Resources.Load("Text/YoungGirlText") as Texture;
 

@@ -84,7 +84,7 @@ public class StoreCoinsMenu : MonoBehaviour
 		switch(StoreDetails.DisplayFlagCoins)
 		{
 			
-		case 1:
+		case (int)StoreDetails.CoinNames.coins50:
 
 			CoinImage.GetComponent<UITexture>().mainTexture = Resources.Load("Coins/pack1") as Texture;
 
@@ -105,7 +105,7 @@ public class StoreCoinsMenu : MonoBehaviour
 
 			break;
 			
-		case 2:
+		case (int)StoreDetails.CoinNames.coins100:
 			
 			CoinImage.GetComponent<UITexture>().mainTexture = Resources.Load("Coins/pack2") as Texture;
 			
@@ -122,7 +122,7 @@ public class StoreCoinsMenu : MonoBehaviour
 
 			break;
 			
-		case 3:
+		case (int)StoreDetails.CoinNames.coins300:
 
 				
 			CoinImage.GetComponent<UITexture>().mainTexture = Resources.Load("Coins/pack3") as Texture;
@@ -139,7 +139,7 @@ public class StoreCoinsMenu : MonoBehaviour
 
 			break;
 			
-		case 4:
+		case (int)StoreDetails.CoinNames.coins500:
 
 			CoinImage.GetComponent<UITexture>().mainTexture = Resources.Load("Coins/pack4") as Texture;
 			
@@ -156,7 +156,7 @@ public class StoreCoinsMenu : MonoBehaviour
 
 			break;
 			
-		case 5:
+		case (int)StoreDetails.CoinNames.coins1000:
 			
 			CoinImage.GetComponent<UITexture>().mainTexture = Resources.Load("Coins/pack5") as Texture;
 			

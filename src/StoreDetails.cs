@@ -37,7 +37,7 @@ public class StoreDetails : MonoBehaviour {
 	/// <summary>
 	/// The display flag character.
 	/// </summary>
-	public static int DislayFlagCharacter = 1;
+	public static int DislayFlagCharacter = (int)CharacterNames.oldMan;
 
 	/// <summary>
 	/// The display flag level.
@@ -67,7 +67,7 @@ public class StoreDetails : MonoBehaviour {
 	/// <summary>
 	/// The display flag coins.
 	/// </summary>
-	public static int DisplayFlagCoins = 1;
+	public static int DisplayFlagCoins = (int)CoinNames.coins50;
 
 	/// <summary>
 	/// The store power up panel.
