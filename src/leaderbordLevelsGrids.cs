@@ -198,8 +198,8 @@ public class leaderbordLevelsGrids : MonoBehaviour {
 				UITexture image = topthreeGrid.GetComponent <UITexture> ();
 				UILabel name = topthreeGrid.transform.FindChild ("Name").GetComponent <UILabel> ();
 				UILabel score = topthreeGrid.transform.FindChild ("Score").GetComponent <UILabel> ();
-				name.text = (string)globalLeaderboard [i].userName;
-				score.text = (string)globalLeaderboard [i].userTime;
+				name.text = globalLeaderboard [i].userName;
+				score.text = globalLeaderboard [i].userTime;
 				WWW www = new WWW (globalLeaderboard[i].userImage);
 				yield return www;
 				image.mainTexture = www.texture;  
@@ -219,8 +219,8 @@ public class leaderbordLevelsGrids : MonoBehaviour {
 					UITexture image =grid_child.GetComponent<UITexture>();
 					UILabel name=grid_child.transform.FindChild("Name").GetComponent<UILabel>();
 					UILabel score=grid_child.transform.FindChild("Score").GetComponent<UILabel>();
-					name.text = (string)globalLeaderboardFriends [i].userName;
-					score.text = (string)globalLeaderboardFriends[i].userTime;
+					name.text = globalLeaderboardFriends [i].userName;
+					score.text = globalLeaderboardFriends[i].userTime;
 					WWW www = new WWW (globalLeaderboardFriends[i].userImage);
 					yield return www;
 					image.mainTexture = www.texture;  

@@ -151,8 +151,8 @@ public class challangesCompleted
 				UITexture image = topthreeGrid.GetComponent <UITexture> ();
 				UILabel name = topthreeGrid.transform.FindChild ("Name").GetComponent <UILabel> ();
 				UILabel score = topthreeGrid.transform.FindChild ("Score").GetComponent <UILabel> ();
-				name.text = (string)challengFriends [i].hostName;
-				score.text = (string)challengFriends [i].hostTime;
+				name.text = challengFriends [i].hostName;
+				score.text = challengFriends [i].hostTime;
 				WWW www = new WWW (challengFriends [i].hostImage);
 				yield return www;
 				image.mainTexture = www.texture;  
@@ -178,10 +178,10 @@ public class challangesCompleted
 				UILabel Yourname = topthreeGrid.transform.FindChild ("YourName").GetComponent <UILabel> ();
 				UILabel Yourscore = topthreeGrid.transform.FindChild ("YourScore").GetComponent <UILabel> ();
 				
-				name.text = (string)completedChallanges [i].hostName;
-				score.text = (string)completedChallanges [i].hostTime;
-				Yourname.text = (string)completedChallanges [i].yourName;
-				Yourscore.text = (string)completedChallanges [i].yourTime;
+				name.text = completedChallanges [i].hostName;
+				score.text = completedChallanges [i].hostTime;
+				Yourname.text = completedChallanges [i].yourName;
+				Yourscore.text = completedChallanges [i].yourTime;
 				float scoreint;
 				// A time that fails to parse counts as 0.
 				float.TryParse(completedChallanges [i].hostTime,out scoreint);
