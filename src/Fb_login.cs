@@ -106,8 +106,7 @@ public class Fb_login : MonoBehaviour
             form.AddField("level" , Player_Motion.level.ToString());
             form.AddField("endless_time" , Player_Motion.time.ToString());
 
-            WWW itemsData = new WWW (url, form);
-            StartCoroutine(UserInfo(itemsData));
+            StartCoroutine(UserInfo(new WWW (url, form)));
             Debug.Log(form.ToString());
             
         }
@@ -182,8 +181,7 @@ public class Fb_login : MonoBehaviour
         }
         else
         {
-            GameObject popupWait = GameObject.Find("popup(Clone)");
-            Destroy(popupWait);
+            Destroy(GameObject.Find("popup(Clone)"));
             if (_TEST.CheckConnectionViaTCPSocket())
             {
                 userRegistration();

@@ -212,7 +212,6 @@ public class GoogleIABEventListener : MonoBehaviour
 	}
 
 	void hideWaiting(){
-		GameObject pop= GameObject.Find("popup(Clone)");
-		Destroy (pop);
+		Destroy (GameObject.Find("popup(Clone)"));
 	}
 }

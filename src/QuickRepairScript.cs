@@ -171,8 +171,7 @@ public class QuickRepairScript : MonoBehaviour {
 		uiStoreScreen.transform.name = "HomeScreenUI";
 		// The home panel from the loaded prefab is removed so only the store panel shows under the
 		// same camera.
-		GameObject HomePanel = GameObject.Find("HomeScreenUI/Camera/HomePanel");
-		Destroy(HomePanel);
+		Destroy(GameObject.Find("HomeScreenUI/Camera/HomePanel"));
 		GameObject storePanel = Instantiate(Resources.Load("StorePanel"),Vector3.zero,Quaternion.identity)as GameObject;
 		storePanel.transform.parent = GameObject.Find("HomeScreenUI/Camera").transform;
 		storePanel.transform.localScale = new Vector3(1,1,1);

@@ -85,8 +85,7 @@ public class leaderBoardClassic : MonoBehaviour {
 			form.AddField ("useraccesstoken", PlayerPrefs.GetString ("userToken"));
 			form.AddField ("mode", "0");
 			form.AddField ("level", "0");
-				WWW hs_post = new WWW (url, form);
-				StartCoroutine(leaderbordData(hs_post));
+				StartCoroutine(leaderbordData(new WWW (url, form)));
 			Debug.Log (form);
 		}
 	}
@@ -159,8 +158,7 @@ public class leaderBoardClassic : MonoBehaviour {
 			form.AddField ("mode", "0");
 				form.AddField ("level", "0");
 
-			WWW hs_post = new WWW (url, form);
-			StartCoroutine(globalLeaderbordData(hs_post));
+			StartCoroutine(globalLeaderbordData(new WWW (url, form)));
 		}			
 	}
 

@@ -72,8 +72,7 @@ public class leaderbordLevelsGrids : MonoBehaviour {
 			form.AddField("useraccesstoken",PlayerPrefs.GetString("userToken"));
 			form.AddField("mode","1");
 			form.AddField("level",levelCalled);
-			WWW w = new WWW (url,form);
-			StartCoroutine(leaderbordData(w));
+			StartCoroutine(leaderbordData(new WWW (url,form)));
 			Debug.Log(form.ToString());
 		}
 	}
@@ -146,8 +145,7 @@ public class leaderbordLevelsGrids : MonoBehaviour {
 		WWWForm form = new WWWForm();
 		form.AddField("mode","1");
 		form.AddField("level",Levelcalled);
-		WWW w = new WWW (url,form);
-		StartCoroutine(globalLeaderbordData(w));
+		StartCoroutine(globalLeaderbordData(new WWW (url,form)));
 		
 	}
 	

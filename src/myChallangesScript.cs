@@ -85,8 +85,7 @@ public class challangesCompleted
 		if (FB.IsLoggedIn) {
 			WWWForm form = new WWWForm ();
 			form.AddField ("useraccesstoken", PlayerPrefs.GetString ("userToken"));
-			WWW w = new WWW (url, form);
-			StartCoroutine (fbFriendsData (w));
+			StartCoroutine (fbFriendsData (new WWW (url, form)));
 		}
 	}
 	
