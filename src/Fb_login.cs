@@ -112,12 +112,12 @@ public class Fb_login : MonoBehaviour
         }
     }
 	
-	IEnumerator UserInfo(WWW url)
+	IEnumerator UserInfo(WWW request)
 	{
-		yield return url;
-        if(url.error == null && !url.text.ToString().Contains("error"))
+		yield return request;
+        if(request.error == null && !request.text.ToString().Contains("error"))
 		{
-			IDictionary search = (IDictionary)Json.Deserialize(url.text);
+			IDictionary search = (IDictionary)Json.Deserialize(request.text);
 			IList data = (IList)search["data"];
 
             foreach (IDictionary userinfo in data) 
@@ -139,7 +139,7 @@ public class Fb_login : MonoBehaviour
         }
         else
         {
-            Debug.Log("fb registered error" + url.text);
+            Debug.Log("fb registered error" + request.text);
         }
         
     }

@@ -90,7 +90,7 @@ public class leaderBoardClassic : MonoBehaviour {
 		}
 	}
 
-	IEnumerator leaderbordData(WWW url){
+	IEnumerator leaderbordData(WWW request){
 		// If no response has arrived after 12 seconds, popupInternet shows the network error and
 		// sets showData to false, so a later response is not drawn. The timeout flag is shared
 		// with globalLeaderbordData, so whichever response arrives first stops this popup too; a
@@ -98,13 +98,13 @@ public class leaderBoardClassic : MonoBehaviour {
 		Invoke("popupInternet",12);
 
 		globalLeaderboardFriends.Clear();
-		yield return url;
-		if(url.error == null) timeout = true;
-		if(url.error == null && url.text != "error" && showData) {
+		yield return request;
+		if(request.error == null) timeout = true;
+		if(request.error == null && request.text != "error" && showData) {
 			
 			UIGrid lastposition = grid.GetComponent<UIGrid>();
-			IDictionary search = (IDictionary)Json.Deserialize(url.text);
-			Debug.Log (url.text);
+			IDictionary search = (IDictionary)Json.Deserialize(request.text);
+			Debug.Log (request.text);
 			IList data = (IList)search["data"];
 			foreach (IDictionary insideData in data) {
 
@@ -162,7 +162,7 @@ public class leaderBoardClassic : MonoBehaviour {
 		}			
 	}
 
-	IEnumerator globalLeaderbordData(WWW url){
+	IEnumerator globalLeaderbordData(WWW request){
 
 		// Same timeout rule as leaderbordData, but with a 10 second limit.
 		Invoke("popupInternet",10);
@@ -172,13 +172,13 @@ public class leaderBoardClassic : MonoBehaviour {
 		globalLeaderboard.Clear();
 		globalLeaderboardFriends.Clear();
 		fbFriends.Clear();
-		yield return url;
-		if(url.error == null) timeout = true;
+		yield return request;
+		if(request.error == null) timeout = true;
 		// Any body containing "error" is rejected here, whereas leaderbordData only rejects a body
 		// that is exactly "error".
-		if(url.error == null && !url.text.ToString().Contains("error") && showData) {
-			IDictionary search = (IDictionary)Json.Deserialize(url.text);
-			Debug.Log (url.text);
+		if(request.error == null && !request.text.ToString().Contains("error") && showData) {
+			IDictionary search = (IDictionary)Json.Deserialize(request.text);
+			Debug.Log (request.text);
 			IList data = (IList)search["data"];
 			foreach (IDictionary insideData in data) {
 				
@@ -249,7 +249,7 @@ public class leaderBoardClassic : MonoBehaviour {
 				}
 			}
 		} else {
-			Debug.Log("WWW Error: "+ url.error);
+			Debug.Log("WWW Error: "+ request.error);
 		} 
 	}
 

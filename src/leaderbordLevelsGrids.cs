@@ -77,21 +77,21 @@ public class leaderbordLevelsGrids : MonoBehaviour {
 		}
 	}
 	
-	IEnumerator leaderbordData(WWW url) {
+	IEnumerator leaderbordData(WWW request) {
 		// Watchdog: after 12 seconds popupInternet shows the network popup unless timeout has been
 		// set. It also clears showData, so a response that arrives later is never drawn.
 		Invoke("popupInternet",12);
 		globalLeaderboardFriends.Clear();
-		yield return url;
+		yield return request;
 		// timeout is shared with globalLeaderbordData, so the first response to arrive from either
 		// request stops both pending popups; a failed request is no response.
-		if(url.error == null) timeout=true;
+		if(request.error == null) timeout=true;
 		// Only a body that is exactly "error" is rejected here, while the global request rejects
 		// any body containing "error".
-		if(url.error == null && url.text != "error" && showData) {
+		if(request.error == null && request.text != "error" && showData) {
 			UIGrid lastposition = grid.GetComponent <UIGrid> ();
-			IDictionary search = (IDictionary)MiniJSON.Json.Deserialize(url.text);
-			Debug.Log (url.text);
+			IDictionary search = (IDictionary)MiniJSON.Json.Deserialize(request.text);
+			Debug.Log (request.text);
 			IList data = (IList)search["data"];
 			foreach(IDictionary insideData in data){
 				IList userdata = (IList) insideData["friends"];
@@ -149,15 +149,15 @@ public class leaderbordLevelsGrids : MonoBehaviour {
 		
 	}
 	
-	IEnumerator globalLeaderbordData(WWW url) {
+	IEnumerator globalLeaderbordData(WWW request) {
 		// Same watchdog as the friends request, with a 10 second limit.
 		Invoke("popupInternet",10);
-		yield return url;
-		if(url.error == null) timeout=true;
-		Debug.Log (url.text);
-		if(url.error == null && !url.text.ToString().Contains("error") && showData) {
-			IDictionary search = (IDictionary)MiniJSON.Json.Deserialize(url.text);
-			Debug.Log (url.text);
+		yield return request;
+		if(request.error == null) timeout=true;
+		Debug.Log (request.text);
+		if(request.error == null && !request.text.ToString().Contains("error") && showData) {
+			IDictionary search = (IDictionary)MiniJSON.Json.Deserialize(request.text);
+			Debug.Log (request.text);
 			IList data = (IList)search["data"];
 			foreach(IDictionary insideData in data){
 				IList userdata = (IList) insideData["top_credits"];
@@ -225,7 +225,7 @@ public class leaderbordLevelsGrids : MonoBehaviour {
 				}
 			}
 		}else {
-				Debug.Log("WWW Error: " + url.error);
+				Debug.Log("WWW Error: " + request.error);
 		}
 	}
 	void popupInternet(){

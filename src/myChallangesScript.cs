@@ -89,19 +89,19 @@ public class challangesCompleted
 		}
 	}
 	
-	IEnumerator fbFriendsData(WWW url) {
+	IEnumerator fbFriendsData(WWW request) {
 		// After 12 seconds without a response, the network popup is shown and showData is cleared,
 		// so a late response is not drawn.
 		Invoke("popupInternet",12);
 		challengFriends.Clear();
-		yield return url;
-		if(url.error == null) timeout = true;
-		if(url.error == null && url.text != "error" && showData) {
+		yield return request;
+		if(request.error == null) timeout = true;
+		if(request.error == null && request.text != "error" && showData) {
 			UIGrid lastposition = grid.GetComponent <UIGrid> ();
 			// A body that is not a JSON object with a "data" list throws here and ends the
 			// coroutine.
-			IDictionary search = (IDictionary)MiniJSON.Json.Deserialize(url.text);
-			Debug.Log (url.text);
+			IDictionary search = (IDictionary)MiniJSON.Json.Deserialize(request.text);
+			Debug.Log (request.text);
 			IList data = (IList)search["data"];
 			foreach(IDictionary insideData in data){
 				IList userdata = (IList) insideData["user_challenges"];
@@ -222,7 +222,7 @@ public class challangesCompleted
 
 		}
 		else { 
-			Debug.Log("error :" + url.text);
+			Debug.Log("error :" + request.text);
 		}
 	}
 	
