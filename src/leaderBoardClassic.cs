@@ -10,7 +10,7 @@ public class leaderBoardClassic : MonoBehaviour {
 	GameObject player;
 	GameObject player2;
 	GameObject globalTopThreeGrid;
-	GameObject topthreeGrid;
+	GameObject topThreeRow;
 	GameObject grid_child;
 	bool timeout;
 	ConnectivityTest internetCheck;
@@ -102,7 +102,7 @@ public class leaderBoardClassic : MonoBehaviour {
 		if(request.error == null) timeout = true;
 		if(request.error == null && request.text != "error" && showData) {
 			
-			UIGrid lastposition = grid.GetComponent<UIGrid>();
+			UIGrid uiGrid = grid.GetComponent<UIGrid>();
 			IDictionary search = (IDictionary)Json.Deserialize(request.text);
 			Debug.Log (request.text);
 			IList data = (IList)search["data"];
@@ -112,13 +112,13 @@ public class leaderBoardClassic : MonoBehaviour {
 				foreach(IDictionary userinfo in userdata) {
 					// Entries that carry an "error" key are skipped rather than shown as friends.
 					if(!userinfo.Contains("error")){
-						leaderboard use = new leaderboard();
-						use.userID = userinfo["user_id"].ToString();
-						use.userName = userinfo["user_name"].ToString();
-						use.userImage = userinfo["user_image"].ToString();
-						use.userTime = userinfo["best_time"].ToString();
+						leaderboard fbfriend = new leaderboard();
+						fbfriend.userID = userinfo["user_id"].ToString();
+						fbfriend.userName = userinfo["user_name"].ToString();
+						fbfriend.userImage = userinfo["user_image"].ToString();
+						fbfriend.userTime = userinfo["best_time"].ToString();
 						
-						fbFriends.Add(use);
+						fbFriends.Add(fbfriend);
 					}
 					else
 					{
@@ -132,7 +132,7 @@ public class leaderBoardClassic : MonoBehaviour {
 				grid_child.transform.localScale = new Vector3(0.45f, 0.45f, 1);
 				// Rows stack downward, row i at y = -i * cellHeight. For example, with a
 				// cellHeight of 80, row 3 sits at -240.
-				grid_child.transform.localPosition = new Vector3(0, i*-lastposition.cellHeight, 0);
+				grid_child.transform.localPosition = new Vector3(0, i*-uiGrid.cellHeight, 0);
 				UITexture image = grid_child.GetComponent<UITexture>();
 				UILabel name = grid_child.transform.FindChild("Name").GetComponent<UILabel>();
 				UILabel score = grid_child.transform.FindChild("Score").GetComponent<UILabel>();
@@ -185,13 +185,13 @@ public class leaderBoardClassic : MonoBehaviour {
 				IList userdata = (IList)insideData["top_credits"];
 				foreach(IDictionary userinfo in userdata) {
 					
-					leaderboard use = new leaderboard();
-					use.userID = userinfo["user_id"].ToString();
-					use.userName = userinfo["user_name"].ToString();
-					use.userImage = userinfo["user_image"].ToString();
-					use.userTime = userinfo["best_time"].ToString();
+					leaderboard topPlayer = new leaderboard();
+					topPlayer.userID = userinfo["user_id"].ToString();
+					topPlayer.userName = userinfo["user_name"].ToString();
+					topPlayer.userImage = userinfo["user_image"].ToString();
+					topPlayer.userTime = userinfo["best_time"].ToString();
 					
-					globalLeaderboard.Add(use);
+					globalLeaderboard.Add(topPlayer);
 				}
 				IList userdata1 = (IList)insideData["friends"];
 				// The friends list in the global response is used only when it has two or more
@@ -200,13 +200,13 @@ public class leaderBoardClassic : MonoBehaviour {
 
 					foreach(IDictionary userinfo in userdata1) {
 						
-						leaderboard use = new leaderboard();
-						use.userID = userinfo["user_id"].ToString();
-						use.userName = userinfo["user_name"].ToString();
-						use.userImage = userinfo["user_image"].ToString();
-						use.userTime = userinfo["best_time"].ToString();
+						leaderboard fbfriend = new leaderboard();
+						fbfriend.userID = userinfo["user_id"].ToString();
+						fbfriend.userName = userinfo["user_name"].ToString();
+						fbfriend.userImage = userinfo["user_image"].ToString();
+						fbfriend.userTime = userinfo["best_time"].ToString();
 
-						globalLeaderboardFriends.Add(use);
+						globalLeaderboardFriends.Add(fbfriend);
 					}
 
 				}
@@ -214,14 +214,14 @@ public class leaderBoardClassic : MonoBehaviour {
 			
 			for(int i=0; i < globalLeaderboard.Count; i++) {
 				Debug.Log("should not enter11");
-				UIGrid lastposition = globalTopThreeGrid.GetComponent<UIGrid>();
-				topthreeGrid = NGUITools.AddChild(globalTopThreeGrid, player2);
-				topthreeGrid.transform.localScale = new Vector3(0.45f, 0.45f, 1);
+				UIGrid uiGrid = globalTopThreeGrid.GetComponent<UIGrid>();
+				topThreeRow = NGUITools.AddChild(globalTopThreeGrid, player2);
+				topThreeRow.transform.localScale = new Vector3(0.45f, 0.45f, 1);
 				// Top players are laid out left to right, entry i at x = i * cellWidth.
-				topthreeGrid.transform.localPosition = new Vector3(i*lastposition.cellWidth, 0, 0);
-				UITexture image = topthreeGrid.GetComponent<UITexture>();
-				UILabel name = topthreeGrid.transform.FindChild("Name").GetComponent<UILabel>();
-				UILabel score = topthreeGrid.transform.FindChild("Score").GetComponent<UILabel>();
+				topThreeRow.transform.localPosition = new Vector3(i*uiGrid.cellWidth, 0, 0);
+				UITexture image = topThreeRow.GetComponent<UITexture>();
+				UILabel name = topThreeRow.transform.FindChild("Name").GetComponent<UILabel>();
+				UILabel score = topThreeRow.transform.FindChild("Score").GetComponent<UILabel>();
 				name.text = globalLeaderboard[i].userName;
 				score.text = globalLeaderboard[i].userTime;
 				WWW www = new WWW(globalLeaderboard[i].userImage);
@@ -234,10 +234,10 @@ public class leaderBoardClassic : MonoBehaviour {
 			if(!FB.IsLoggedIn){
 				for(int i =0; (globalLeaderboardFriends.Count < 10)? i < globalLeaderboardFriends.Count : i < 10 ; i++) {
 					
-					UIGrid lastpositionFriend = grid.GetComponent<UIGrid>();
+					UIGrid friendUIGrid = grid.GetComponent<UIGrid>();
 					grid_child = NGUITools.AddChild(grid, player);
 					grid_child.transform.localScale = new Vector3(0.45f, 0.45f, 1);
-					grid_child.transform.localPosition = new Vector3(0, i*-lastpositionFriend.cellHeight, 0);
+					grid_child.transform.localPosition = new Vector3(0, i*-friendUIGrid.cellHeight, 0);
 					UITexture image = grid_child.GetComponent<UITexture>();
 					UILabel name = grid_child.transform.FindChild("Name").GetComponent<UILabel>();
 					UILabel score = grid_child.transform.FindChild("Score").GetComponent<UILabel>();

@@ -10,7 +10,7 @@ public class leaderbordLevelsGrids : MonoBehaviour {
 	private GameObject player;
 	private GameObject player2;
 	private GameObject globalTopThreeGrid;
-	private GameObject topthreeGrid;
+	private GameObject topThreeRow;
 	private GameObject grid_child;
 	private bool showData = true;
 	private bool timeout;
@@ -89,7 +89,7 @@ public class leaderbordLevelsGrids : MonoBehaviour {
 		// Only a body that is exactly "error" is rejected here, while the global request rejects
 		// any body containing "error".
 		if(request.error == null && request.text != "error" && showData) {
-			UIGrid lastposition = grid.GetComponent <UIGrid> ();
+			UIGrid uiGrid = grid.GetComponent <UIGrid> ();
 			IDictionary search = (IDictionary)MiniJSON.Json.Deserialize(request.text);
 			Debug.Log (request.text);
 			IList data = (IList)search["data"];
@@ -118,7 +118,7 @@ public class leaderbordLevelsGrids : MonoBehaviour {
 				grid_child = Instantiate (Resources.Load ("player1")) as GameObject;
 				grid_child.transform.parent = grid.transform;
 				grid_child.transform.localScale = new Vector3 (0.45f, 0.45f, 1);
-				grid_child.transform.localPosition = new Vector3 (0f, i * -lastposition.cellHeight, 0f);
+				grid_child.transform.localPosition = new Vector3 (0f, i * -uiGrid.cellHeight, 0f);
 				
 				UITexture image =grid_child.GetComponent<UITexture>();
 				UILabel name=grid_child.transform.FindChild("Name").GetComponent<UILabel>();
@@ -187,15 +187,15 @@ public class leaderbordLevelsGrids : MonoBehaviour {
 			
 			// The top three are laid out left to right, one cellWidth apart.
 			for(int i=0;i<Mathf.Min(globalLeaderboard.Count,3);i++){
-				UIGrid lastposition = globalTopThreeGrid.GetComponent <UIGrid> ();
-				topthreeGrid = Instantiate (Resources.Load ("Player2")) as GameObject;
-				topthreeGrid.transform.parent = globalTopThreeGrid.transform;
-				topthreeGrid.transform.localScale = new Vector3 (0.45f, 0.45f, 1);
-				topthreeGrid.transform.localPosition = new Vector3 (i * lastposition.cellWidth, 0f, 0f);
+				UIGrid uiGrid = globalTopThreeGrid.GetComponent <UIGrid> ();
+				topThreeRow = Instantiate (Resources.Load ("Player2")) as GameObject;
+				topThreeRow.transform.parent = globalTopThreeGrid.transform;
+				topThreeRow.transform.localScale = new Vector3 (0.45f, 0.45f, 1);
+				topThreeRow.transform.localPosition = new Vector3 (i * uiGrid.cellWidth, 0f, 0f);
 			
-				UITexture image = topthreeGrid.GetComponent <UITexture> ();
-				UILabel name = topthreeGrid.transform.FindChild ("Name").GetComponent <UILabel> ();
-				UILabel score = topthreeGrid.transform.FindChild ("Score").GetComponent <UILabel> ();
+				UITexture image = topThreeRow.GetComponent <UITexture> ();
+				UILabel name = topThreeRow.transform.FindChild ("Name").GetComponent <UILabel> ();
+				UILabel score = topThreeRow.transform.FindChild ("Score").GetComponent <UILabel> ();
 				name.text = globalLeaderboard [i].userName;
 				score.text = globalLeaderboard [i].userTime;
 				WWW www = new WWW (globalLeaderboard[i].userImage);
@@ -208,11 +208,11 @@ public class leaderbordLevelsGrids : MonoBehaviour {
 			// twice.
 			if(!FB.IsLoggedIn){
 				for(int i=0;i<Mathf.Min(globalLeaderboardFriends.Count,10);i++){
-					UIGrid lastpositionFriend = grid.GetComponent <UIGrid> ();
+					UIGrid friendUIGrid = grid.GetComponent <UIGrid> ();
 					grid_child = Instantiate (Resources.Load ("player1")) as GameObject;
 					grid_child.transform.parent = grid.transform;
 					grid_child.transform.localScale = new Vector3 (0.45f, 0.45f, 1);
-					grid_child.transform.localPosition = new Vector3 (0f, i * -lastpositionFriend.cellHeight, 0f);
+					grid_child.transform.localPosition = new Vector3 (0f, i * -friendUIGrid.cellHeight, 0f);
 				
 					UITexture image =grid_child.GetComponent<UITexture>();
 					UILabel name=grid_child.transform.FindChild("Name").GetComponent<UILabel>();

@@ -9,7 +9,7 @@ public class myChallangesScript : MonoBehaviour {
 	serverData dataLeaderboard;
 	private GameObject MCamera;
 	private GameObject grid;
-	private GameObject topthreeGrid,gridChallange;
+	private GameObject challengeRow,gridChallange;
 
 
 	private string baseurl = "https://api.gameserver.example/v1/";
@@ -97,7 +97,7 @@ public class challangesCompleted
 		yield return request;
 		if(request.error == null) timeout = true;
 		if(request.error == null && request.text != "error" && showData) {
-			UIGrid lastposition = grid.GetComponent <UIGrid> ();
+			UIGrid uiGrid = grid.GetComponent <UIGrid> ();
 			// A body that is not a JSON object with a "data" list throws here and ends the
 			// coroutine.
 			IDictionary search = (IDictionary)MiniJSON.Json.Deserialize(request.text);
@@ -139,17 +139,17 @@ public class challangesCompleted
 				}
 			
 			for(int i=0;i<Mathf.Min(challengFriends.Count,10);i++){
-				topthreeGrid = Instantiate (Resources.Load ("myChallengePlayer")) as GameObject;
-				topthreeGrid.transform.parent = grid.transform;
+				challengeRow = Instantiate (Resources.Load ("myChallengePlayer")) as GameObject;
+				challengeRow.transform.parent = grid.transform;
 				// Rows are named by index so they can be addressed by path. The completed rows
 				// below rely on this for their Find lookups.
-				topthreeGrid.name = i.ToString() ;
-				topthreeGrid.transform.localScale = new Vector3 (0.45f, 0.45f, 1);
-				topthreeGrid.transform.localPosition = new Vector3 (0f, -i * lastposition.cellHeight, 0f);
+				challengeRow.name = i.ToString() ;
+				challengeRow.transform.localScale = new Vector3 (0.45f, 0.45f, 1);
+				challengeRow.transform.localPosition = new Vector3 (0f, -i * uiGrid.cellHeight, 0f);
 
-				UITexture image = topthreeGrid.GetComponent <UITexture> ();
-				UILabel name = topthreeGrid.transform.FindChild ("Name").GetComponent <UILabel> ();
-				UILabel score = topthreeGrid.transform.FindChild ("Score").GetComponent <UILabel> ();
+				UITexture image = challengeRow.GetComponent <UITexture> ();
+				UILabel name = challengeRow.transform.FindChild ("Name").GetComponent <UILabel> ();
+				UILabel score = challengeRow.transform.FindChild ("Score").GetComponent <UILabel> ();
 				name.text = challengFriends [i].hostName;
 				score.text = challengFriends [i].hostTime;
 				WWW www = new WWW (challengFriends [i].hostImage);
@@ -158,24 +158,24 @@ public class challangesCompleted
 			}
 			
 			for(int i=0;i<Mathf.Min(completedChallanges.Count,10);i++){
-				topthreeGrid = Instantiate (Resources.Load ("challangeCompletPlayer")) as GameObject;
-				topthreeGrid.transform.parent = gridChallange.transform;
-				topthreeGrid.name = i.ToString() ;
-				topthreeGrid.transform.localScale = new Vector3 (0.45f, 0.45f, 1);
+				challengeRow = Instantiate (Resources.Load ("challangeCompletPlayer")) as GameObject;
+				challengeRow.transform.parent = gridChallange.transform;
+				challengeRow.name = i.ToString() ;
+				challengeRow.transform.localScale = new Vector3 (0.45f, 0.45f, 1);
 				// Vertical spacing comes from the open-challenges grid's cellHeight, not from
 				// gridChallange.
-				topthreeGrid.transform.localPosition = new Vector3 (-380f , -i * lastposition.cellHeight, 0f);
+				challengeRow.transform.localPosition = new Vector3 (-380f , -i * uiGrid.cellHeight, 0f);
 				//other player
 				Debug.Log("Grid_challangeComplete(Clone)" + i.ToString() +"/Texture2");
 				// This path must match the row name set just above and the prefab's child
 				// hierarchy, or Find returns null.
 				UITexture image = GameObject.Find("Grid_challangeComplete(Clone)/"+ i.ToString() +"/Sprite/Texture2").GetComponent <UITexture> ();
-				UILabel name = topthreeGrid.transform.FindChild ("Name").GetComponent <UILabel> ();
-				UILabel score = topthreeGrid.transform.FindChild ("Score").GetComponent <UILabel> ();
+				UILabel name = challengeRow.transform.FindChild ("Name").GetComponent <UILabel> ();
+				UILabel score = challengeRow.transform.FindChild ("Score").GetComponent <UILabel> ();
 				//your player
 				UITexture Yourimage = GameObject.Find("Grid_challangeComplete(Clone)/"+ i.ToString() +"/YourSprite/Texture").GetComponent <UITexture> ();
-				UILabel Yourname = topthreeGrid.transform.FindChild ("YourName").GetComponent <UILabel> ();
-				UILabel Yourscore = topthreeGrid.transform.FindChild ("YourScore").GetComponent <UILabel> ();
+				UILabel Yourname = challengeRow.transform.FindChild ("YourName").GetComponent <UILabel> ();
+				UILabel Yourscore = challengeRow.transform.FindChild ("YourScore").GetComponent <UILabel> ();
 				
 				name.text = completedChallanges [i].hostName;
 				score.text = completedChallanges [i].hostTime;
