@@ -155,10 +155,10 @@ public class Fb_login : MonoBehaviour
     {
 
         Destroy(gameObject);
-        GameObject clouds = Instantiate (Resources.Load ("HomePanel"), Vector3.zero, Quaternion.identity) as GameObject;
-        clouds.name = "HomePanel";
-        clouds.transform.parent = MCamera.transform;
-        clouds.transform.localScale = new Vector3(1,1,1);
+        GameObject homePanel = Instantiate (Resources.Load ("HomePanel"), Vector3.zero, Quaternion.identity) as GameObject;
+        homePanel.name = "HomePanel";
+        homePanel.transform.parent = MCamera.transform;
+        homePanel.transform.localScale = new Vector3(1,1,1);
     }
   
     void LoginCallback(FBResult result)

@@ -265,11 +265,11 @@ public class StoreDetails : MonoBehaviour {
 		{
 			// Home path: the store is removed and a new HomePanel is placed under the home camera.
 			Destroy (gameObject);
-			GameObject tem;
-			tem = Instantiate (Resources.Load ("HomePanel"), Vector3.zero, Quaternion.identity) as GameObject;
-			tem.transform.name = "HomePanel";
-			tem.transform.parent = MCamera.transform;
-			tem.transform.localScale = new Vector3 (1, 1, 1);
+			GameObject homePanel;
+			homePanel = Instantiate (Resources.Load ("HomePanel"), Vector3.zero, Quaternion.identity) as GameObject;
+			homePanel.transform.name = "HomePanel";
+			homePanel.transform.parent = MCamera.transform;
+			homePanel.transform.localScale = new Vector3 (1, 1, 1);
 		}
 		else if (QuickRepairScript.QuickStore == true) 
 		{

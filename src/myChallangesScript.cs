@@ -235,22 +235,22 @@ public class challangesCompleted
 		// Destroy takes effect at the end of the frame, so the rest of this method still runs.
 		// MCamera must have been found in Start.
 		Destroy(this.gameObject);
-		GameObject HomeScreenUI = Instantiate (Resources.Load ("HomePanel"), 
+		GameObject homePanel = Instantiate (Resources.Load ("HomePanel"), 
 		                                       Vector3.zero,
 		                                       Quaternion.identity) as GameObject ;
 		// Renamed to drop the "(Clone)" suffix that Instantiate adds.
-		HomeScreenUI.transform.name="HomePanel";
-		HomeScreenUI.transform.parent = MCamera.transform;
-		HomeScreenUI.transform.localScale = new Vector3 (1.0F, 1.0F, 1.0F);
+		homePanel.transform.name="HomePanel";
+		homePanel.transform.parent = MCamera.transform;
+		homePanel.transform.localScale = new Vector3 (1.0F, 1.0F, 1.0F);
 	}
 	
 	public void sendChallanges(){
 		Destroy (this.gameObject);
-		GameObject myChallanges_Pannel = Instantiate (Resources.Load ("Challanges_Pannel"), 
+		GameObject challengesPanel = Instantiate (Resources.Load ("Challanges_Pannel"), 
 		                                              Vector3.zero ,
 		                                              Quaternion.identity) as GameObject ;
-		myChallanges_Pannel.transform.parent = MCamera.transform;
-		myChallanges_Pannel.transform.localScale = new Vector3 (0.95F, 0.95F, 0.95F);
+		challengesPanel.transform.parent = MCamera.transform;
+		challengesPanel.transform.localScale = new Vector3 (0.95F, 0.95F, 0.95F);
 	}
 
 	/// <summary>
