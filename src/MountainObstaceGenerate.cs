@@ -146,27 +146,27 @@ public class MountainObstaceGenerate : MonoBehaviour {
 			
 			// Four formations: a wedge, a flat line 150 apart, a reversed wedge, and a diagonal
 			// spread by 60.
-			int rand_SpaceShip = Random.Range(0, 4);
-			if (rand_SpaceShip == 0) {
+			int formation = Random.Range(0, 4);
+			if (formation == 0) {
 				hawk.transform.localPosition = new Vector3(750 , yval , -105);
 				hawk1.transform.localPosition = new Vector3(810 , yval - 40, -105);
 				hawk2.transform.localPosition = new Vector3(810 , yval + 40 , -105);
-				Debug.Log(rand_SpaceShip);
-			}else if (rand_SpaceShip == 1){
+				Debug.Log(formation);
+			}else if (formation == 1){
 				hawk.transform.localPosition = new Vector3(750 , yval, -105);
 				hawk1.transform.localPosition = new Vector3(900, yval, -105);
 				hawk2.transform.localPosition = new Vector3(1050 , yval, -105);
-				Debug.Log(rand_SpaceShip);
-			}else if(rand_SpaceShip == 2) {
+				Debug.Log(formation);
+			}else if(formation == 2) {
 				hawk.transform.localPosition = new Vector3(750 , yval - 40, -105);
 				hawk1.transform.localPosition = new Vector3(900 , yval, -105);
 				hawk2.transform.localPosition = new Vector3(750 , yval + 40 , -105);
-				Debug.Log(rand_SpaceShip);
+				Debug.Log(formation);
 			}else{
 				hawk.transform.localPosition = new Vector3(750 , yval , -105);
 				hawk1.transform.localPosition = new Vector3(900 , yval - 60 , -105);
 				hawk2.transform.localPosition = new Vector3(1050 , yval + 60, -105);
-				Debug.Log(rand_SpaceShip);
+				Debug.Log(formation);
 			}
 			
 			// Hawks are destroyed after 4.5s whether or not they have left the screen.

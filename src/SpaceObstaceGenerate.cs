@@ -114,11 +114,11 @@ public class SpaceObstaceGenerate : MonoBehaviour {
 		int planetIndex = Random.Range (0, 7);
 		int slot = Random.Range (1, 11);
 
-		GameObject _prototype = Instantiate(_Planets[planetIndex]) as GameObject;
-		_prototype.transform.parent = GameObject.Find ("SpaceGamePlayUI/Camera").transform;
+		GameObject planet = Instantiate(_Planets[planetIndex]) as GameObject;
+		planet.transform.parent = GameObject.Find ("SpaceGamePlayUI/Camera").transform;
 
-		_prototype.transform.eulerAngles = new Vector3 (90, 180, 0);
-		_prototype.transform.localScale = new Vector3(1f, 1f, 1f);
+		planet.transform.eulerAngles = new Vector3 (90, 180, 0);
+		planet.transform.localScale = new Vector3(1f, 1f, 1f);
 
 		// Ten lanes 70 units apart, from 350 down to -280, spawned at x 680 on the right.
 		if(slot == 1) { yVal = 350;
@@ -131,9 +131,9 @@ public class SpaceObstaceGenerate : MonoBehaviour {
 			} else if(slot == 8) { yVal = -140;
 			} else if(slot == 9) { yVal = -210;
 			} else { yVal = -280; }
-		_prototype.transform.localPosition = new Vector3(680, yVal, -100);
-		_prototype.transform.name = "Planets";
-		Destroy(_prototype,4f);
+		planet.transform.localPosition = new Vector3(680, yVal, -100);
+		planet.transform.name = "Planets";
+		Destroy(planet,4f);
 		}
 		
 	}
@@ -145,11 +145,11 @@ public class SpaceObstaceGenerate : MonoBehaviour {
 			int meteorIndex = Random.Range (0, 2);
 			int slot = Random.Range (1, 11);
 			
-			GameObject _prototype = Instantiate(_Meteors[meteorIndex]) as GameObject;
-			_prototype.transform.parent = GameObject.Find ("SpaceGamePlayUI/Camera").transform;
+			GameObject meteor = Instantiate(_Meteors[meteorIndex]) as GameObject;
+			meteor.transform.parent = GameObject.Find ("SpaceGamePlayUI/Camera").transform;
 			
-			 _prototype.transform.eulerAngles = new Vector3 (90, 180, 0);
-			_prototype.transform.localScale = new Vector3(0.75f, 0.75f, 0.75f);
+			 meteor.transform.eulerAngles = new Vector3 (90, 180, 0);
+			meteor.transform.localScale = new Vector3(0.75f, 0.75f, 0.75f);
 			
 			// Slot 6 to 10 all give 150, so half of meteors appear there.
 			if(slot == 1) { xVal = 600;
@@ -166,20 +166,20 @@ public class SpaceObstaceGenerate : MonoBehaviour {
 			} else if (rNum1 == 1) {
 				yVal1 = 400;
 			}
-			_prototype.transform.localPosition = new Vector3(xVal, yVal1, -100);
-			_prototype.transform.name = "Meteors";
-			Destroy(_prototype,1.5f);
+			meteor.transform.localPosition = new Vector3(xVal, yVal1, -100);
+			meteor.transform.name = "Meteors";
+			Destroy(meteor,1.5f);
 		}
 	}
 	
 	void CometIns() {
 		
 		if (GameObject.Find ("SpaceGamePlayUI/Camera") != null) {
-			GameObject _prototype = Instantiate (_comet) as GameObject;
-			_prototype.transform.parent = GameObject.Find ("SpaceGamePlayUI/Camera").transform;
+			GameObject comet = Instantiate (_comet) as GameObject;
+			comet.transform.parent = GameObject.Find ("SpaceGamePlayUI/Camera").transform;
 
-			_prototype.transform.eulerAngles = new Vector3 (90, 180, 0);
-			_prototype.transform.localScale = new Vector3 (1, 1, 1);
+			comet.transform.eulerAngles = new Vector3 (90, 180, 0);
+			comet.transform.localScale = new Vector3 (1, 1, 1);
 			
 			int slot = Random.Range (1, 6);
 			if (slot == 1) {
@@ -198,16 +198,16 @@ public class SpaceObstaceGenerate : MonoBehaviour {
 			if (rNum2 == 0) {
 				yVal2 = -400;
 				// The comet is flipped to face the direction it enters from.
-				_prototype.transform.eulerAngles = new Vector3 (-90, 180, 0);
+				comet.transform.eulerAngles = new Vector3 (-90, 180, 0);
 				
 			} else if (rNum2 == 1) {
 				yVal2 = 400;
-				_prototype.transform.eulerAngles = new Vector3 (90, 180, 0);
+				comet.transform.eulerAngles = new Vector3 (90, 180, 0);
 			}
 			
-			_prototype.transform.localPosition = new Vector3 (xVal1, yVal2, -100);
-			_prototype.transform.name = "Comets";
-			Destroy (_prototype, 2.5f);
+			comet.transform.localPosition = new Vector3 (xVal1, yVal2, -100);
+			comet.transform.name = "Comets";
+			Destroy (comet, 2.5f);
 		}
 		
 	}
@@ -215,11 +215,11 @@ public class SpaceObstaceGenerate : MonoBehaviour {
 	void ShipIns() {
 		
 		if (GameObject.Find ("SpaceGamePlayUI/Camera") != null) {
-			GameObject _prototype = Instantiate (_ship) as GameObject;
-			_prototype.transform.parent = GameObject.Find ("SpaceGamePlayUI/Camera").transform;
+			GameObject ship = Instantiate (_ship) as GameObject;
+			ship.transform.parent = GameObject.Find ("SpaceGamePlayUI/Camera").transform;
 			
-			_prototype.transform.eulerAngles = new Vector3 (90, 180, 0);
-			_prototype.transform.localScale = new Vector3 (1, 1, 1);
+			ship.transform.eulerAngles = new Vector3 (90, 180, 0);
+			ship.transform.localScale = new Vector3 (1, 1, 1);
 			
 			int slot = Random.Range (1, 6);
 			if (slot == 1) {
@@ -241,9 +241,9 @@ public class SpaceObstaceGenerate : MonoBehaviour {
 				yVal3 = 400;
 			}
 			
-			_prototype.transform.localPosition = new Vector3 (xVal2, yVal3, -100);
-			_prototype.transform.name = "Spaceship";
-			Destroy (_prototype, 4.5f);
+			ship.transform.localPosition = new Vector3 (xVal2, yVal3, -100);
+			ship.transform.name = "Spaceship";
+			Destroy (ship, 4.5f);
 		}
 		
 	}
