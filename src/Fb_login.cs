@@ -106,19 +106,18 @@ public class Fb_login : MonoBehaviour
             form.AddField("level" , Player_Motion.level.ToString());
             form.AddField("endless_time" , Player_Motion.time.ToString());
 
-            WWW itemsData = new WWW (url, form);
-            StartCoroutine(UserInfo(itemsData));
+            StartCoroutine(UserInfo(new WWW (url, form)));
             Debug.Log(form.ToString());
             
         }
     }
 	
-	IEnumerator UserInfo(WWW url)
+	IEnumerator UserInfo(WWW request)
 	{
-		yield return url;
-        if(url.error == null && !url.text.ToString().Contains("error"))
+		yield return request;
+        if(request.error == null && !request.text.ToString().Contains("error"))
 		{
-			IDictionary search = (IDictionary)Json.Deserialize(url.text);
+			IDictionary search = (IDictionary)Json.Deserialize(request.text);
 			IList data = (IList)search["data"];
 
             foreach (IDictionary userinfo in data) 
@@ -140,7 +139,7 @@ public class Fb_login : MonoBehaviour
         }
         else
         {
-            Debug.Log("fb registered error" + url.text);
+            Debug.Log("fb registered error" + request.text);
         }
         
     }
@@ -156,10 +155,10 @@ public class Fb_login : MonoBehaviour
     {
 
         Destroy(gameObject);
-        GameObject clouds = Instantiate (Resources.Load ("HomePanel"), Vector3.zero, Quaternion.identity) as GameObject;
-        clouds.name = "HomePanel";
-        clouds.transform.parent = MCamera.transform;
-        clouds.transform.localScale = new Vector3(1,1,1);
+        GameObject homePanel = Instantiate (Resources.Load ("HomePanel"), Vector3.zero, Quaternion.identity) as GameObject;
+        homePanel.name = "HomePanel";
+        homePanel.transform.parent = MCamera.transform;
+        homePanel.transform.localScale = new Vector3(1,1,1);
     }
   
     void LoginCallback(FBResult result)
@@ -182,8 +181,7 @@ public class Fb_login : MonoBehaviour
         }
         else
         {
-            GameObject popupWait = GameObject.Find("popup(Clone)");
-            Destroy(popupWait);
+            Destroy(GameObject.Find("popup(Clone)"));
             if (_TEST.CheckConnectionViaTCPSocket())
             {
                 userRegistration();

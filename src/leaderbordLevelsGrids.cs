@@ -10,7 +10,7 @@ public class leaderbordLevelsGrids : MonoBehaviour {
 	private GameObject player;
 	private GameObject player2;
 	private GameObject globalTopThreeGrid;
-	private GameObject topthreeGrid;
+	private GameObject topThreeRow;
 	private GameObject grid_child;
 	private bool showData = true;
 	private bool timeout;
@@ -72,27 +72,26 @@ public class leaderbordLevelsGrids : MonoBehaviour {
 			form.AddField("useraccesstoken",PlayerPrefs.GetString("userToken"));
 			form.AddField("mode","1");
 			form.AddField("level",levelCalled);
-			WWW w = new WWW (url,form);
-			StartCoroutine(leaderbordData(w));
+			StartCoroutine(leaderbordData(new WWW (url,form)));
 			Debug.Log(form.ToString());
 		}
 	}
 	
-	IEnumerator leaderbordData(WWW url) {
+	IEnumerator leaderbordData(WWW request) {
 		// Watchdog: after 12 seconds popupInternet shows the network popup unless timeout has been
 		// set. It also clears showData, so a response that arrives later is never drawn.
 		Invoke("popupInternet",12);
 		globalLeaderboardFriends.Clear();
-		yield return url;
+		yield return request;
 		// timeout is shared with globalLeaderbordData, so the first response to arrive from either
 		// request stops both pending popups; a failed request is no response.
-		if(url.error == null) timeout=true;
+		if(request.error == null) timeout=true;
 		// Only a body that is exactly "error" is rejected here, while the global request rejects
 		// any body containing "error".
-		if(url.error == null && url.text != "error" && showData) {
-			UIGrid lastposition = grid.GetComponent <UIGrid> ();
-			IDictionary search = (IDictionary)MiniJSON.Json.Deserialize(url.text);
-			Debug.Log (url.text);
+		if(request.error == null && request.text != "error" && showData) {
+			UIGrid uiGrid = grid.GetComponent <UIGrid> ();
+			IDictionary search = (IDictionary)MiniJSON.Json.Deserialize(request.text);
+			Debug.Log (request.text);
 			IList data = (IList)search["data"];
 			foreach(IDictionary insideData in data){
 				IList userdata = (IList) insideData["friends"];
@@ -119,7 +118,7 @@ public class leaderbordLevelsGrids : MonoBehaviour {
 				grid_child = Instantiate (Resources.Load ("player1")) as GameObject;
 				grid_child.transform.parent = grid.transform;
 				grid_child.transform.localScale = new Vector3 (0.45f, 0.45f, 1);
-				grid_child.transform.localPosition = new Vector3 (0f, i * -lastposition.cellHeight, 0f);
+				grid_child.transform.localPosition = new Vector3 (0f, i * -uiGrid.cellHeight, 0f);
 				
 				UITexture image =grid_child.GetComponent<UITexture>();
 				UILabel name=grid_child.transform.FindChild("Name").GetComponent<UILabel>();
@@ -146,20 +145,19 @@ public class leaderbordLevelsGrids : MonoBehaviour {
 		WWWForm form = new WWWForm();
 		form.AddField("mode","1");
 		form.AddField("level",Levelcalled);
-		WWW w = new WWW (url,form);
-		StartCoroutine(globalLeaderbordData(w));
+		StartCoroutine(globalLeaderbordData(new WWW (url,form)));
 		
 	}
 	
-	IEnumerator globalLeaderbordData(WWW url) {
+	IEnumerator globalLeaderbordData(WWW request) {
 		// Same watchdog as the friends request, with a 10 second limit.
 		Invoke("popupInternet",10);
-		yield return url;
-		if(url.error == null) timeout=true;
-		Debug.Log (url.text);
-		if(url.error == null && !url.text.ToString().Contains("error") && showData) {
-			IDictionary search = (IDictionary)MiniJSON.Json.Deserialize(url.text);
-			Debug.Log (url.text);
+		yield return request;
+		if(request.error == null) timeout=true;
+		Debug.Log (request.text);
+		if(request.error == null && !request.text.ToString().Contains("error") && showData) {
+			IDictionary search = (IDictionary)MiniJSON.Json.Deserialize(request.text);
+			Debug.Log (request.text);
 			IList data = (IList)search["data"];
 			foreach(IDictionary insideData in data){
 				IList userdata = (IList) insideData["top_credits"];
@@ -189,17 +187,17 @@ public class leaderbordLevelsGrids : MonoBehaviour {
 			
 			// The top three are laid out left to right, one cellWidth apart.
 			for(int i=0;i<Mathf.Min(globalLeaderboard.Count,3);i++){
-				UIGrid lastposition = globalTopThreeGrid.GetComponent <UIGrid> ();
-				topthreeGrid = Instantiate (Resources.Load ("Player2")) as GameObject;
-				topthreeGrid.transform.parent = globalTopThreeGrid.transform;
-				topthreeGrid.transform.localScale = new Vector3 (0.45f, 0.45f, 1);
-				topthreeGrid.transform.localPosition = new Vector3 (i * lastposition.cellWidth, 0f, 0f);
+				UIGrid uiGrid = globalTopThreeGrid.GetComponent <UIGrid> ();
+				topThreeRow = Instantiate (Resources.Load ("Player2")) as GameObject;
+				topThreeRow.transform.parent = globalTopThreeGrid.transform;
+				topThreeRow.transform.localScale = new Vector3 (0.45f, 0.45f, 1);
+				topThreeRow.transform.localPosition = new Vector3 (i * uiGrid.cellWidth, 0f, 0f);
 			
-				UITexture image = topthreeGrid.GetComponent <UITexture> ();
-				UILabel name = topthreeGrid.transform.FindChild ("Name").GetComponent <UILabel> ();
-				UILabel score = topthreeGrid.transform.FindChild ("Score").GetComponent <UILabel> ();
-				name.text = (string)globalLeaderboard [i].userName;
-				score.text = (string)globalLeaderboard [i].userTime;
+				UITexture image = topThreeRow.GetComponent <UITexture> ();
+				UILabel name = topThreeRow.transform.FindChild ("Name").GetComponent <UILabel> ();
+				UILabel score = topThreeRow.transform.FindChild ("Score").GetComponent <UILabel> ();
+				name.text = globalLeaderboard [i].userName;
+				score.text = globalLeaderboard [i].userTime;
 				WWW www = new WWW (globalLeaderboard[i].userImage);
 				yield return www;
 				image.mainTexture = www.texture;  
@@ -210,24 +208,24 @@ public class leaderbordLevelsGrids : MonoBehaviour {
 			// twice.
 			if(!FB.IsLoggedIn){
 				for(int i=0;i<Mathf.Min(globalLeaderboardFriends.Count,10);i++){
-					UIGrid lastpositionFriend = grid.GetComponent <UIGrid> ();
+					UIGrid friendUIGrid = grid.GetComponent <UIGrid> ();
 					grid_child = Instantiate (Resources.Load ("player1")) as GameObject;
 					grid_child.transform.parent = grid.transform;
 					grid_child.transform.localScale = new Vector3 (0.45f, 0.45f, 1);
-					grid_child.transform.localPosition = new Vector3 (0f, i * -lastpositionFriend.cellHeight, 0f);
+					grid_child.transform.localPosition = new Vector3 (0f, i * -friendUIGrid.cellHeight, 0f);
 				
 					UITexture image =grid_child.GetComponent<UITexture>();
 					UILabel name=grid_child.transform.FindChild("Name").GetComponent<UILabel>();
 					UILabel score=grid_child.transform.FindChild("Score").GetComponent<UILabel>();
-					name.text = (string)globalLeaderboardFriends [i].userName;
-					score.text = (string)globalLeaderboardFriends[i].userTime;
+					name.text = globalLeaderboardFriends [i].userName;
+					score.text = globalLeaderboardFriends[i].userTime;
 					WWW www = new WWW (globalLeaderboardFriends[i].userImage);
 					yield return www;
 					image.mainTexture = www.texture;  
 				}
 			}
 		}else {
-				Debug.Log("WWW Error: " + url.error);
+				Debug.Log("WWW Error: " + request.error);
 		}
 	}
 	void popupInternet(){

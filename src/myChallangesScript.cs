@@ -9,7 +9,7 @@ public class myChallangesScript : MonoBehaviour {
 	serverData dataLeaderboard;
 	private GameObject MCamera;
 	private GameObject grid;
-	private GameObject topthreeGrid,gridChallange;
+	private GameObject challengeRow,gridChallange;
 
 
 	private string baseurl = "https://api.gameserver.example/v1/";
@@ -85,24 +85,23 @@ public class challangesCompleted
 		if (FB.IsLoggedIn) {
 			WWWForm form = new WWWForm ();
 			form.AddField ("useraccesstoken", PlayerPrefs.GetString ("userToken"));
-			WWW w = new WWW (url, form);
-			StartCoroutine (fbFriendsData (w));
+			StartCoroutine (fbFriendsData (new WWW (url, form)));
 		}
 	}
 	
-	IEnumerator fbFriendsData(WWW url) {
+	IEnumerator fbFriendsData(WWW request) {
 		// After 12 seconds without a response, the network popup is shown and showData is cleared,
 		// so a late response is not drawn.
 		Invoke("popupInternet",12);
 		challengFriends.Clear();
-		yield return url;
-		if(url.error == null) timeout = true;
-		if(url.error == null && url.text != "error" && showData) {
-			UIGrid lastposition = grid.GetComponent <UIGrid> ();
+		yield return request;
+		if(request.error == null) timeout = true;
+		if(request.error == null && request.text != "error" && showData) {
+			UIGrid uiGrid = grid.GetComponent <UIGrid> ();
 			// A body that is not a JSON object with a "data" list throws here and ends the
 			// coroutine.
-			IDictionary search = (IDictionary)MiniJSON.Json.Deserialize(url.text);
-			Debug.Log (url.text);
+			IDictionary search = (IDictionary)MiniJSON.Json.Deserialize(request.text);
+			Debug.Log (request.text);
 			IList data = (IList)search["data"];
 			foreach(IDictionary insideData in data){
 				IList userdata = (IList) insideData["user_challenges"];
@@ -140,48 +139,48 @@ public class challangesCompleted
 				}
 			
 			for(int i=0;i<Mathf.Min(challengFriends.Count,10);i++){
-				topthreeGrid = Instantiate (Resources.Load ("myChallengePlayer")) as GameObject;
-				topthreeGrid.transform.parent = grid.transform;
+				challengeRow = Instantiate (Resources.Load ("myChallengePlayer")) as GameObject;
+				challengeRow.transform.parent = grid.transform;
 				// Rows are named by index so they can be addressed by path. The completed rows
 				// below rely on this for their Find lookups.
-				topthreeGrid.name = i.ToString() ;
-				topthreeGrid.transform.localScale = new Vector3 (0.45f, 0.45f, 1);
-				topthreeGrid.transform.localPosition = new Vector3 (0f, -i * lastposition.cellHeight, 0f);
+				challengeRow.name = i.ToString() ;
+				challengeRow.transform.localScale = new Vector3 (0.45f, 0.45f, 1);
+				challengeRow.transform.localPosition = new Vector3 (0f, -i * uiGrid.cellHeight, 0f);
 
-				UITexture image = topthreeGrid.GetComponent <UITexture> ();
-				UILabel name = topthreeGrid.transform.FindChild ("Name").GetComponent <UILabel> ();
-				UILabel score = topthreeGrid.transform.FindChild ("Score").GetComponent <UILabel> ();
-				name.text = (string)challengFriends [i].hostName;
-				score.text = (string)challengFriends [i].hostTime;
+				UITexture image = challengeRow.GetComponent <UITexture> ();
+				UILabel name = challengeRow.transform.FindChild ("Name").GetComponent <UILabel> ();
+				UILabel score = challengeRow.transform.FindChild ("Score").GetComponent <UILabel> ();
+				name.text = challengFriends [i].hostName;
+				score.text = challengFriends [i].hostTime;
 				WWW www = new WWW (challengFriends [i].hostImage);
 				yield return www;
 				image.mainTexture = www.texture;  
 			}
 			
 			for(int i=0;i<Mathf.Min(completedChallanges.Count,10);i++){
-				topthreeGrid = Instantiate (Resources.Load ("challangeCompletPlayer")) as GameObject;
-				topthreeGrid.transform.parent = gridChallange.transform;
-				topthreeGrid.name = i.ToString() ;
-				topthreeGrid.transform.localScale = new Vector3 (0.45f, 0.45f, 1);
+				challengeRow = Instantiate (Resources.Load ("challangeCompletPlayer")) as GameObject;
+				challengeRow.transform.parent = gridChallange.transform;
+				challengeRow.name = i.ToString() ;
+				challengeRow.transform.localScale = new Vector3 (0.45f, 0.45f, 1);
 				// Vertical spacing comes from the open-challenges grid's cellHeight, not from
 				// gridChallange.
-				topthreeGrid.transform.localPosition = new Vector3 (-380f , -i * lastposition.cellHeight, 0f);
+				challengeRow.transform.localPosition = new Vector3 (-380f , -i * uiGrid.cellHeight, 0f);
 				//other player
 				Debug.Log("Grid_challangeComplete(Clone)" + i.ToString() +"/Texture2");
 				// This path must match the row name set just above and the prefab's child
 				// hierarchy, or Find returns null.
 				UITexture image = GameObject.Find("Grid_challangeComplete(Clone)/"+ i.ToString() +"/Sprite/Texture2").GetComponent <UITexture> ();
-				UILabel name = topthreeGrid.transform.FindChild ("Name").GetComponent <UILabel> ();
-				UILabel score = topthreeGrid.transform.FindChild ("Score").GetComponent <UILabel> ();
+				UILabel name = challengeRow.transform.FindChild ("Name").GetComponent <UILabel> ();
+				UILabel score = challengeRow.transform.FindChild ("Score").GetComponent <UILabel> ();
 				//your player
 				UITexture Yourimage = GameObject.Find("Grid_challangeComplete(Clone)/"+ i.ToString() +"/YourSprite/Texture").GetComponent <UITexture> ();
-				UILabel Yourname = topthreeGrid.transform.FindChild ("YourName").GetComponent <UILabel> ();
-				UILabel Yourscore = topthreeGrid.transform.FindChild ("YourScore").GetComponent <UILabel> ();
+				UILabel Yourname = challengeRow.transform.FindChild ("YourName").GetComponent <UILabel> ();
+				UILabel Yourscore = challengeRow.transform.FindChild ("YourScore").GetComponent <UILabel> ();
 				
-				name.text = (string)completedChallanges [i].hostName;
-				score.text = (string)completedChallanges [i].hostTime;
-				Yourname.text = (string)completedChallanges [i].yourName;
-				Yourscore.text = (string)completedChallanges [i].yourTime;
+				name.text = completedChallanges [i].hostName;
+				score.text = completedChallanges [i].hostTime;
+				Yourname.text = completedChallanges [i].yourName;
+				Yourscore.text = completedChallanges [i].yourTime;
 				float scoreint;
 				// A time that fails to parse counts as 0.
 				float.TryParse(completedChallanges [i].hostTime,out scoreint);
@@ -223,7 +222,7 @@ public class challangesCompleted
 
 		}
 		else { 
-			Debug.Log("error :" + url.text);
+			Debug.Log("error :" + request.text);
 		}
 	}
 	
@@ -236,22 +235,22 @@ public class challangesCompleted
 		// Destroy takes effect at the end of the frame, so the rest of this method still runs.
 		// MCamera must have been found in Start.
 		Destroy(this.gameObject);
-		GameObject HomeScreenUI = Instantiate (Resources.Load ("HomePanel"), 
+		GameObject homePanel = Instantiate (Resources.Load ("HomePanel"), 
 		                                       Vector3.zero,
 		                                       Quaternion.identity) as GameObject ;
 		// Renamed to drop the "(Clone)" suffix that Instantiate adds.
-		HomeScreenUI.transform.name="HomePanel";
-		HomeScreenUI.transform.parent = MCamera.transform;
-		HomeScreenUI.transform.localScale = new Vector3 (1.0F, 1.0F, 1.0F);
+		homePanel.transform.name="HomePanel";
+		homePanel.transform.parent = MCamera.transform;
+		homePanel.transform.localScale = new Vector3 (1.0F, 1.0F, 1.0F);
 	}
 	
 	public void sendChallanges(){
 		Destroy (this.gameObject);
-		GameObject myChallanges_Pannel = Instantiate (Resources.Load ("Challanges_Pannel"), 
+		GameObject challengesPanel = Instantiate (Resources.Load ("Challanges_Pannel"), 
 		                                              Vector3.zero ,
 		                                              Quaternion.identity) as GameObject ;
-		myChallanges_Pannel.transform.parent = MCamera.transform;
-		myChallanges_Pannel.transform.localScale = new Vector3 (0.95F, 0.95F, 0.95F);
+		challengesPanel.transform.parent = MCamera.transform;
+		challengesPanel.transform.localScale = new Vector3 (0.95F, 0.95F, 0.95F);
 	}
 
 	/// <summary>
