@@ -67,7 +67,7 @@ public class Player_Motion : MonoBehaviour
     float elevationAngle;
     float depressionAngle;
     PowerUpControl puc;
-    public static bool ShouldBe;
+    public static bool ReviveGrace;
     private static bool gameOver;
     public static bool remainingShield;
     QuickRepairScript qrs;
@@ -85,7 +85,7 @@ public class Player_Motion : MonoBehaviour
         // player picks up the higher multiplier.
         multiplier = transVal;
         pl = FindObjectOfType(typeof(Player_Anim)) as Player_Anim;
-        ShouldBe = false;
+        ReviveGrace = false;
     }
 
     void OnGUI()
@@ -549,9 +549,9 @@ public class Player_Motion : MonoBehaviour
                 }
             }
 
-            // ShouldBe opens a delay6 (2 s) window with no collider. Falling through the floor in
+            // ReviveGrace opens a delay6 (2 s) window with no collider. Falling through the floor in
             // that window still ends the run through Fire.
-            if (ShouldBe)
+            if (ReviveGrace)
             {
                 if (enableTimer <= delay6)
                 {
@@ -565,7 +565,7 @@ public class Player_Motion : MonoBehaviour
                 else
                 {
                     EnableCol();
-                    ShouldBe = false;
+                    ReviveGrace = false;
                 }
             }
             // Shows "Speed Level Increased" for delay7 (2 s) after a full world cycle. tbControl

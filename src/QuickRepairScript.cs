@@ -120,7 +120,7 @@ public class QuickRepairScript : MonoBehaviour {
 			transform.FindChild("QuickRepair").gameObject.transform.FindChild("UseBtn").gameObject.GetComponent<UIImageButton>().pressedSprite = "use_button_off";
 
 			// With a stored repair available, Player_Motion is flagged here as well as in Use.
-			Player_Motion.ShouldBe = true;
+			Player_Motion.ReviveGrace = true;
 		}
 	}
 
@@ -190,7 +190,7 @@ public class QuickRepairScript : MonoBehaviour {
 		QuickReviveUsed = true;
 		enableLife = true;
 
-		Player_Motion.ShouldBe = true;
+		Player_Motion.ReviveGrace = true;
 		gameObject.SetActive(false);
 
 		Debug.Log (life1.transform.FindChild("life1on"));

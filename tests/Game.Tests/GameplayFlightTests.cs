@@ -27,7 +27,7 @@ public class GameplayFlightTests : TestScene
 	{
 		Environment.SetEnvironmentVariable("GAME_SERVER", null);
 		homeScreenScript.NewRun();
-		Player_Motion.startGame = Player_Motion.afterTransition = Player_Motion.speedInc = Player_Motion.atop = Player_Motion.ShouldBe = Player_Motion.remainingShield = false;
+		Player_Motion.startGame = Player_Motion.afterTransition = Player_Motion.speedInc = Player_Motion.atop = Player_Motion.ReviveGrace = Player_Motion.remainingShield = false;
 		StoreDetails.Revived = 0;
 		PowerUpControl.protectedState3 = PowerUpControl.protectedState5 = PowerUpControl.protectedBoost1 = PowerUpControl.protectedBoost2 = false;
 	}

@@ -23,7 +23,7 @@ public class GameplayMenuTests : TestScene
 		homeScreenScript.Mode = mode;
 		homeScreenScript.NewRun();
 		LevelSelect_Script.levelNum = level;
-		Player_Motion.startGame = Player_Motion.afterTransition = Player_Motion.ShouldBe = Player_Motion.remainingShield = false;
+		Player_Motion.startGame = Player_Motion.afterTransition = Player_Motion.ReviveGrace = Player_Motion.remainingShield = false;
 		PowerUpControl.protectedState3 = PowerUpControl.protectedState5 = PowerUpControl.protectedBoost1 = PowerUpControl.protectedBoost2 = PowerUpControl.tbControl = false;
 		QuickRepairScript.enableLife = false;
 		StoreDetails.Revived = 0;
