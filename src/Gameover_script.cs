@@ -172,20 +172,20 @@ public class Gameover_script : MonoBehaviour
 
     }
 
-    IEnumerator dataBackCall(WWW www)
+    IEnumerator dataBackCall(WWW request)
     {
 
-        yield return www;
+        yield return request;
 
-        if (www.error == null && !www.text.ToString().Contains("error"))
+        if (request.error == null && !request.text.ToString().Contains("error"))
         {
 
-            IDictionary search = (IDictionary)MiniJSON.Json.Deserialize(www.text);
+            IDictionary search = (IDictionary)MiniJSON.Json.Deserialize(request.text);
             IList data = ((IList)search["data"]);
 
             foreach (IDictionary userinfo in data)
             {
-                Debug.Log("success" + www.text);
+                Debug.Log("success" + request.text);
 
             }
 
@@ -193,7 +193,7 @@ public class Gameover_script : MonoBehaviour
         }
         else
         {
-            Debug.Log("error gameover" + www.text);
+            Debug.Log("error gameover" + request.text);
         }
 
 
@@ -221,20 +221,20 @@ public class Gameover_script : MonoBehaviour
 
     }
 
-    IEnumerator dataBack(WWW www)
+    IEnumerator dataBack(WWW request)
     {
 
-        yield return www;
-        Debug.Log("gameoverf" + www.text);
-        if (www.error == null && !www.text.ToString().Contains("error"))
+        yield return request;
+        Debug.Log("gameoverf" + request.text);
+        if (request.error == null && !request.text.ToString().Contains("error"))
         {
 
-            IDictionary search = (IDictionary)MiniJSON.Json.Deserialize(www.text);
+            IDictionary search = (IDictionary)MiniJSON.Json.Deserialize(request.text);
             IList data = ((IList)search["data"]);
 
             foreach (IDictionary userinfo in data)
             {
-                Debug.Log("success" + www.text);
+                Debug.Log("success" + request.text);
 
             }
 
@@ -242,7 +242,7 @@ public class Gameover_script : MonoBehaviour
         }
         else
         {
-            Debug.Log("error gameover" + www.text);
+            Debug.Log("error gameover" + request.text);
         }
 
 
@@ -267,19 +267,19 @@ public class Gameover_script : MonoBehaviour
 
     }
 
-    IEnumerator myChallenge(WWW www)
+    IEnumerator myChallenge(WWW request)
     {
-        yield return www;
-        Debug.Log("gameoverf" + www.text);
-        if (www.error == null && !www.text.ToString().Contains("error"))
+        yield return request;
+        Debug.Log("gameoverf" + request.text);
+        if (request.error == null && !request.text.ToString().Contains("error"))
         {
 
-            IDictionary search = (IDictionary)MiniJSON.Json.Deserialize(www.text);
+            IDictionary search = (IDictionary)MiniJSON.Json.Deserialize(request.text);
             IList data = ((IList)search["data"]);
 
             foreach (IDictionary userinfo in data)
             {
-                Debug.Log("success" + www.text);
+                Debug.Log("success" + request.text);
 
             }
 
@@ -287,7 +287,7 @@ public class Gameover_script : MonoBehaviour
         }
         else
         {
-            Debug.Log("error gameover" + www.text);
+            Debug.Log("error gameover" + request.text);
         }
 
 

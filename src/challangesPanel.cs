@@ -109,28 +109,27 @@ public class challangesPanel : MonoBehaviour
 			WWWForm form = new WWWForm();
 			form.AddField("fb_id", FB.UserId);
 			form.AddField("fbaccesstoken", FB.AccessToken);
-			WWW www = new WWW(url, form);
-			StartCoroutine(fbFriendsData(www));
+			StartCoroutine(fbFriendsData(new WWW(url, form)));
 		}
 	}
 
-	private IEnumerator fbFriendsData(WWW www)
+	private IEnumerator fbFriendsData(WWW request)
 	{
 		// If the request takes longer than 12 seconds, popupInternet fires and sets showData to
 		// false, so a late reply is not listed.
 		Invoke("popupInternet", 12f);
 		registeredFriends.Clear();
-		yield return www;
+		yield return request;
 		timeout = true;
 		Debug.Log("User Id : " + FB.UserId);
-		Debug.Log("challange panel" + www.text);
+		Debug.Log("challange panel" + request.text);
 		// A failed request, or a reply with "error" anywhere in its text, is treated as having no
 		// registered friends.
-		if (www.error == null && !www.text.ToString().Contains("error") && showData)
+		if (request.error == null && !request.text.ToString().Contains("error") && showData)
 		{
 			UIGrid uiGrid = grid.GetComponent<UIGrid>();
-			IDictionary search = (IDictionary)MiniJSON.Json.Deserialize(www.text);
-			Debug.Log(www.text);
+			IDictionary search = (IDictionary)MiniJSON.Json.Deserialize(request.text);
+			Debug.Log(request.text);
 			IList datasearch = (IList)search["registered"];
 			foreach (IDictionary facebookData in datasearch)
 			{
@@ -165,7 +164,7 @@ public class challangesPanel : MonoBehaviour
 			}
 			yield break;
 		}
-		Debug.Log("in else challange" + www.text);
+		Debug.Log("in else challange" + request.text);
 		GameObject.Find("noDataLabel").GetComponent<UILabel>().text = "no registered friends";
 		GameObject.Find("noDataLabel1").GetComponent<UILabel>().text = FB.UserId;
 		Invoke("clearMessagePopup", 5f);
